@@ -1,7 +1,6 @@
 using DrabeNo;
 using System.Drawing.Imaging;
 using System.Net.Http.Headers;
-using System.Runtime.InteropServices.JavaScript;
 using System.Windows.Forms;
 using static System.Drawing.Bitmap;
 
