@@ -567,7 +567,7 @@ namespace ImageFormer
                         for(int j = 0; j < middleIndex; j++)
                             {
                                 currentElement = Convert.ToInt32(splitString[j]);
-                                z[nrows - 1 - i, ncols - middleIndex + j - 1] = (double) currentElement;
+                                z[nrows - 1 - i, ncols - middleIndex + j] = (double) currentElement;
                             } 
                     }
                     writeNewSRTMFile(ref z, pitch, noData, lowerLeftLongitude, lowerLeftLatitude);
@@ -646,7 +646,7 @@ namespace ImageFormer
                         for(int j = 0; j < middleIndexLongitude; j++)
                             {
                                 currentElement = Convert.ToInt32(splitString[j]);
-                                z[nrows - middleIndexLatitude - 1 - i, ncols - middleIndexLongitude + j - 1] = (double) currentElement;
+                                z[nrows - middleIndexLatitude - 1 - i, ncols - middleIndexLongitude + j] = (double) currentElement;
                             }
                     }
                     // This is the same skip-then-read as for the top-left tile, but it takes the
@@ -661,7 +661,7 @@ namespace ImageFormer
                         for(int j = 0; j < middleIndexLongitude; j++)
                             {
                                 currentElement = Convert.ToInt32(splitString[j]);
-                                z[nrows - 1 - i,ncols - middleIndexLongitude + j - 1] = (double) currentElement;
+                                z[nrows - 1 - i,ncols - middleIndexLongitude + j] = (double) currentElement;
                             }
                     }
                     writeNewSRTMFile(ref z, pitch, noData, lowerLeftLongitude, lowerLeftLatitude);

@@ -190,7 +190,7 @@ namespace DrabeNo
         #endregion
 
         private System.Windows.Forms.PictureBox pictureBoxContourMap;
-        private System.Windows.Forms.PictureBox pictureBoxColourBar;
+        internal System.Windows.Forms.PictureBox pictureBoxColourBar;
         private System.Windows.Forms.Button buttonSaveContours;
         private System.Windows.Forms.Button buttonSaveColourBar;
         private System.Windows.Forms.Panel panelResize;

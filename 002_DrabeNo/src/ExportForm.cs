@@ -18,7 +18,7 @@ namespace DrabeNo
         /// <summary>
         /// Crop fractions, ordered left, right, top, bottom, and passed to cropImage in that order.
         /// </summary>
-        private Vector m_cropParameters = new Vector(4);
+        internal Vector m_cropParameters = new Vector(4);
         /// <summary>
         /// Opacity of the annotation image in percent; see the alpha row in AddImageAnnotation.
         /// </summary>
@@ -697,7 +697,7 @@ namespace DrabeNo
         /// <param name="maxZ">Maximum z-value</param>
         /// <param name="Nc">Number of contour levels</param>
         /// <returns>Vector of contour levels</returns>
-        private static Vector CalculateContourLevels(double minZ, double maxZ, int Nc)
+        internal static Vector CalculateContourLevels(double minZ, double maxZ, int Nc)
         {
             // The Nc levels lie strictly inside the range at equal steps of (maxZ - minZ) / (Nc +
             // 1), so no level equals minZ or maxZ. Example: minZ 0, maxZ 10 and Nc 4 give 2, 4, 6,
@@ -714,7 +714,7 @@ namespace DrabeNo
         /// <param name="cy">Colour change index</param>
         /// <param name="Nc">Number of colour colour levels</param>
         /// <returns></returns>
-        private static Color CalculateColor(int c_, int cy, int Nc)
+        internal static Color CalculateColor(int c_, int cy, int Nc)
         {
             int i = 0;
             // i is c_ modulo Nc. An Nc of zero throws DivideByZeroException.
@@ -848,7 +848,7 @@ double minX, double maxX, double minY, double maxY, double minZ, double maxZ)
         /// <param name="startj">Starting j-position</param>
         /// <param name="starts">Starting square dirctecion</param>
         /// <returns></returns>
-        private static bool FindContourStart(Matrix Z, int[,,] square_visited, int c, double level, ref int starti, ref int startj, ref int starts)
+        internal static bool FindContourStart(Matrix Z, int[,,] square_visited, int c, double level, ref int starti, ref int startj, ref int starts)
         {
             // Cells are scanned row by row from (0, 0), skipping visited ones, and each cell's
             // sides are checked from 0 to 3. The first side whose end values bracket the level,
@@ -899,7 +899,7 @@ double minX, double maxX, double minY, double maxY, double minZ, double maxZ)
         /// <param name="starti">Starting i-position</param>
         /// <param name="startj">Starting j-position</param>
         /// <param name="starts">Starting square dirctecion</param>
-        private static void ConstructContour(Series new_series, Vector X, Vector Y, Matrix Z, int[,,] square_visited, double level, int c, int starti, int startj, int starts)
+        internal static void ConstructContour(Series new_series, Vector X, Vector Y, Matrix Z, int[,,] square_visited, double level, int c, int starti, int startj, int starts)
         {
             int rows = Z.Nrows, cols = Z.Ncols;
             // Start by making a line starting from a side of the square on which the contour 

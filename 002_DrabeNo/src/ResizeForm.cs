@@ -60,7 +60,7 @@ namespace DrabeNo
             }
             else
             {
-                if (m_graph_form.chart.ChartType == ChartType.BAR)
+                if (m_graph_form.chart.ChartType == ChartTypeEnum.Histogram)
                 {
                     // Bar limits are passed one lower than typed: entering 1 to 5 sends 0 to 4.
                     m_graph_form.chart.AddXAxisLimits(XMin - 1, XMax - 1);

@@ -71,6 +71,8 @@ namespace DrabeNo
             // Subscribed after InitializeComponent, and CW and CH are then taken from the designer
             // size, so the first ratio is measured from that size.
             Resize += VideoForm_Resize;
+            FormClosing += VideoForm_OnClosing;
+            FormClosed += VideoForm_Unload;
             CW = Width;
             CH = Height;
         }
@@ -861,11 +863,10 @@ namespace DrabeNo
                         {
                             for (int i = 0; i < noCols; i++)
                             { 
-                                // Source indices are scaled by a fixed 127 rather than the frame
-                                // size, so only rows and columns 0–126 are read and every frame
-                                // needs at least 127 of each. Example: column 827 of 828 reads 827
-                                // * 127 / 828 = 126.
-                                b[j * noCols + i] = Convert.ToByte(m_contrast + (255 - m_contrast) * m[m_iloop][j * 127 / noRows, i * 127 / noCols] / max_realtime);
+                                // Source indices are scaled by the frame's own size, as in
+                                // AddRealTimeMatrix. Example: column 827 of 828 of a 50-column
+                                // frame reads 827 * 50 / 828 = 49.
+                                b[j * noCols + i] = Convert.ToByte(m_contrast + (255 - m_contrast) * m[m_iloop][j * m[m_iloop].Nrows / noRows, i * m[m_iloop].Ncols / noCols] / max_realtime);
                             }
                         }
                   
