@@ -221,6 +221,13 @@ namespace DrabeNo
             else if (m_z != null)
                 DrawContourMap(g, plot);
             g.Restore(state);
+            if (ColorBar && ChartType != ChartTypeEnum.Histogram && m_z != null && Math.Abs(m_z.Max - m_z.Min) > Matrix.ZeroTolerance)
+            {
+                m_painter.pictureBoxColourBar.Size = new Size(ColorBarWidth, plot.Height);
+                g.TranslateTransform(plot.Right + 15, plot.Top);
+                m_painter.AddColorBar(g, m_z, LevelsProvided ? m_levels.Dim : NumberOfContours);
+                g.TranslateTransform(-plot.Right - 15, -plot.Top);
+            }
 
             DrawAxes(g, plot);
             foreach (Annotation annotation in Annotations)
@@ -266,13 +273,6 @@ namespace DrabeNo
                 g.TranslateTransform(plot.Left, plot.Top);
                 m_painter.AddImageAnnotation(g);
                 g.Restore(state);
-            }
-            if (ColorBar && Math.Abs(m_z.Max - m_z.Min) > Matrix.ZeroTolerance)
-            {
-                m_painter.pictureBoxColourBar.Size = new Size(ColorBarWidth, plot.Height);
-                g.TranslateTransform(plot.Right + 15, plot.Top);
-                m_painter.AddColorBar(g, m_z, nc);
-                g.TranslateTransform(-plot.Right - 15, -plot.Top);
             }
         }
 
