@@ -37,24 +37,8 @@ namespace DrabeNo
             set { m_data[row, col] = value; }
         }
 
-        public double Min
-        {
-            get
-            {
-                double min = double.MaxValue;
-                foreach (double d in m_data) if (d < min) min = d;
-                return min;
-            }
-        }
+        public double Min => m_data.Cast<double>().Min();
 
-        public double Max
-        {
-            get
-            {
-                double max = double.MinValue;
-                foreach (double d in m_data) if (d > max) max = d;
-                return max;
-            }
-        }
+        public double Max => m_data.Cast<double>().Max();
     }
 }

@@ -30,25 +30,9 @@ namespace DrabeNo
             set { m_data[i] = value; }
         }
 
-        public double Min
-        {
-            get
-            {
-                double min = double.MaxValue;
-                foreach (double d in m_data) if (d < min) min = d;
-                return min;
-            }
-        }
+        public double Min => m_data.Min();
 
-        public double Max
-        {
-            get
-            {
-                double max = double.MinValue;
-                foreach (double d in m_data) if (d > max) max = d;
-                return max;
-            }
-        }
+        public double Max => m_data.Max();
 
         /// <summary>
         /// Euclidean length.
