@@ -41,6 +41,8 @@ public partial class GraphForm : Form
         CH = Height;
         Resize += GraphForm_Resize;
         matrix_chart.MouseWheel += chData_MouseWheel;
+        // The designer's empty series would otherwise take the first legend.
+        matrix_chart.Series.Clear();
         m_xlims = new double[2];
         m_ylims = new double[2];
         // Limits start inverted, with minimum 1e12 and maximum -1e12, so the first series'
