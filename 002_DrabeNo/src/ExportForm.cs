@@ -500,7 +500,7 @@ namespace DrabeNo
             // The returned bitmap always has the input's width and height.
             Bitmap croppedImage = new Bitmap(imageToCrop, width, height);
             Graphics g = Graphics.FromImage(croppedImage);
-            g.DrawImage(croppedImage, otherBox, cropBox, GraphicsUnit.Pixel);
+            g.DrawImage(imageToCrop, otherBox, cropBox, GraphicsUnit.Pixel);
             return croppedImage;
         }
         /// <summary>
