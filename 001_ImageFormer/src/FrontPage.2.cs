@@ -36,7 +36,7 @@ namespace ImageFormer
             // The other two corners pair the input corner with the cell one row and one column
             // inward.
             old_z[old_z.Nrows-1, 0] = input_z[input_z.Nrows-1,0] + (input_z[input_z.Nrows-1, 0] - input_z[input_z.Nrows - 2, 1]);
-            old_z[0,old_z.Ncols-1] = input_z[0, input_z.Ncols-1] - (input_z[1, input_z.Ncols-2] - input_z[1, input_z.Ncols-1]);
+            old_z[0,old_z.Ncols-1] = input_z[0, input_z.Ncols-1] - (input_z[1, input_z.Ncols-2] - input_z[0, input_z.Ncols-1]);
 
             // The edge loops write only indices 1 to N of the padded ring, so they never overwrite
             // the four corners set above.
@@ -234,9 +234,10 @@ namespace ImageFormer
             double xPitch = (xmax - xmin) / (shifted_cols);
             xv = new Vector(shifted_cols);
             z = new Matrix(shifted_lines, shifted_cols);
-            // The reader already sits after the header, so this skips forward from line 7 to
-            // line_ax before the first data row is read.
-            for (int index = 7; index < line_ax; index++)
+            // The reader already sits after the header, so this skips lines 7 to line_ax, the row
+            // holding ymax. The rows read then end at line_ix, the row holding ymin, as the
+            // columns start at the one holding xmin.
+            for (int index = 7; index <= line_ax; index++)
             {
                 sr.ReadLine();
             }
@@ -676,7 +677,7 @@ namespace ImageFormer
             Graphics targetObj = Graphics.FromImage(Cropped);
 
             // It takes our original image in a "Source Rectangle" and jump into the "target rectangle"
-            targetObj.DrawImage(Cropped, newRect, originRect, GraphicsUnit.Pixel);
+            targetObj.DrawImage(imageToCrop, newRect, originRect, GraphicsUnit.Pixel);
 
             return Cropped;
         }
