@@ -1,0 +1,481 @@
+using System.Diagnostics;
+using System.Reflection;
+using System.Windows.Forms.DataVisualization.Charting;
+using DrabeNo;
+using Xunit;
+using Timer = System.Windows.Forms.Timer;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace ImageFormerTests
+{
+    /// <summary>
+    /// DrabeNo's jobs through its public API (Graph, Graph3D, GraphExport, Video, VectorEditor),
+    /// then the rules and refusals they rest on. Every window a test opens, it closes.
+    /// </summary>
+    public class DrabeNoTests
+    {
+        // ---- plumbing ----
+
+        static Vector V(params double[] d)
+        {
+            var v = new Vector(d.Length);
+            for (int i = 0; i < d.Length; i++) v[i] = d[i];
+            return v;
+        }
+
+        static Vector Range(int n, double step) => V(Enumerable.Range(0, n).Select(i => i * step).ToArray());
+
+        /// <summary>A hill: high in the middle, low at the edges.</summary>
+        static Matrix Hill(int rows, int cols)
+        {
+            var m = new Matrix(rows, cols);
+            for (int i = 0; i < rows; i++)
+                for (int j = 0; j < cols; j++)
+                    m[i, j] = Math.Exp(-(Math.Pow(i - rows / 2.0, 2) + Math.Pow(j - cols / 2.0, 2)) / (rows * cols / 8.0));
+            return m;
+        }
+
+        static T Field<T>(object o, string name) =>
+            (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+
+        static T Last<T>() where T : Form => Application.OpenForms.OfType<T>().Last(f => f.Visible);
+
+        static IEnumerable<Control> Descendants(Control c) =>
+            c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Descendants(x)));
+
+        static Bitmap Render(Control c)
+        {
+            var b = new Bitmap(c.Width, c.Height);
+            c.DrawToBitmap(b, new Rectangle(0, 0, c.Width, c.Height));
+            return b;
+        }
+
+        static int Count(Bitmap b, Func<Color, bool> match, Rectangle? area = null)
+        {
+            Rectangle r = area ?? new Rectangle(0, 0, b.Width, b.Height);
+            int n = 0;
+            for (int x = r.Left; x < r.Right; x++)
+                for (int y = r.Top; y < r.Bottom; y++)
+                    if (match(b.GetPixel(x, y))) n++;
+            return n;
+        }
+
+        static bool Coloured(Color c) => Math.Max(c.R, Math.Max(c.G, c.B)) - Math.Min(c.R, Math.Min(c.G, c.B)) > 60;
+
+        /// <summary>Closes every message box that opens while it runs and counts them.</summary>
+        sealed class MessageBoxCloser : IDisposable
+        {
+            readonly Timer m_timer = new Timer { Interval = 100 };
+            public int Closed;
+
+            public MessageBoxCloser()
+            {
+                m_timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
+                    {
+                        f.Close();
+                        Closed++;
+                    }
+                };
+                m_timer.Start();
+            }
+
+            public void Dispose() => m_timer.Dispose();
+        }
+
+        // ---- Graph ----
+
+        [Fact]
+        public void Graph_PlotsLines_AndKeepsEverySeriesInView()
+        {
+            var g = new Graph();
+            try
+            {
+                g.Plot(V(1, 2, 3, 4), V(-2, 5, 0, 3));
+                g.Plot(V(2, 3), V(1, 2));
+                Chart chart = Last<GraphForm>().lineChart;
+                Series s = chart.Series[chart.Series.Count - 2];
+                Assert.Equal(new[] { 1.0, 2, 3, 4 }, s.Points.Select(p => p.XValue));
+                Assert.Equal(new[] { -2.0, 5, 0, 3 }, s.Points.Select(p => p.YValues[0]));
+                Assert.Equal(2, chart.Series.Last().Points.Count);
+                // The second, narrower series must not shrink the axes to its own range.
+                Axis x = chart.ChartAreas[0].AxisX, y = chart.ChartAreas[0].AxisY;
+                Assert.Equal(1, x.Minimum);
+                Assert.Equal(4, x.Maximum, 9);
+                Assert.Equal(-2, y.Minimum);
+                Assert.Equal(5, y.Maximum, 9);
+            }
+            finally { g.Dispose(); }
+        }
+
+        [Fact]
+        public void Graph_PlotsContours_OfAMatrix()
+        {
+            var g = new Graph();
+            try
+            {
+                g.Plot(Hill(20, 30));
+                GraphForm form = Last<GraphForm>();
+                Assert.False(form.lineChart.Visible);
+                Assert.Equal(ChartTypeEnum.Contour, form.chart.ChartType);
+                Assert.Equal(29, form.chart.DataX[29]);
+                Assert.Equal(19, form.chart.DataY[19]);
+                using (Bitmap b = Render(form.chart))
+                {
+                    // Coloured contour lines inside the plot, left of the colour bar.
+                    var plot = Rectangle.FromLTRB(71, 41, b.Width - 121, b.Height - 61);
+                    Assert.True(Count(b, Coloured, plot) > 200, "no contour lines drawn");
+                }
+            }
+            finally { g.Dispose(); }
+        }
+
+        [Fact]
+        public void Graph_PlotsHistogram_AsBars()
+        {
+            var g = new Graph();
+            try
+            {
+                // The largest value lies above every bin edge and must go to the last bin.
+                g.Histogram(V(Enumerable.Range(0, 40).Select(i => (double)(i * i % 17)).ToArray()));
+                GraphForm form = Last<GraphForm>();
+                Assert.Equal(ChartTypeEnum.Histogram, form.chart.ChartType);
+                using (Bitmap b = Render(form.chart))
+                    Assert.True(Count(b, c => c.ToArgb() == Color.SteelBlue.ToArgb()) > 500, "no bars drawn");
+            }
+            finally { g.Dispose(); }
+        }
+
+        [Theory]
+        [InlineData("vector, then contour")]
+        [InlineData("contour, then histogram")]
+        [InlineData("histogram, then vector")]
+        [InlineData("x not monotonic")]
+        [InlineData("levels not monotonic")]
+        [InlineData("export x not monotonic")]
+        [InlineData("fewer than 10 histogram values")]
+        public void Graph_RefusesMixedKindsNonMonotonicAxesAndShortHistograms(string refusal)
+        {
+            Matrix m = Hill(4, 4);
+            Vector hist = Range(10, 1), good = Range(4, 1), bad = V(0, 2, 1, 3);
+            var g = new Graph();
+            try
+            {
+                switch (refusal)
+                {
+                    case "vector, then contour":
+                        g.Plot(good);
+                        Assert.Throws<InvalidOperationException>(() => g.Plot(m));
+                        break;
+                    case "contour, then histogram":
+                        g.Plot(m);
+                        Assert.Throws<InvalidOperationException>(() => g.Histogram(hist));
+                        break;
+                    case "histogram, then vector":
+                        g.Histogram(hist);
+                        Assert.Throws<InvalidOperationException>(() => g.Plot(good, good));
+                        break;
+                    case "x not monotonic":
+                        Assert.Throws<InvalidOperationException>(() => g.Plot(m, bad, good));
+                        Assert.Throws<InvalidOperationException>(() => g.Plot(m, V(0, 1, 1, 2), good));
+                        g.Plot(good); // a refused contour plot leaves the graph free for any kind
+                        break;
+                    case "levels not monotonic":
+                        Assert.Throws<InvalidOperationException>(() => g.Plot(m, bad));
+                        break;
+                    case "export x not monotonic":
+                        var export = new GraphExport(m, bad, good, 3);
+                        try { Assert.Throws<InvalidOperationException>(() => export.Plot()); }
+                        finally { Last<ExportForm>().Close(); }
+                        break;
+                    case "fewer than 10 histogram values":
+                        Assert.Throws<InvalidOperationException>(() => g.Histogram(Range(9, 1)));
+                        break;
+                }
+            }
+            finally { g.Dispose(); }
+        }
+
+        [Fact]
+        public void Graph_ChangeAxesOnContourPlot_ClampsToTheDataAndCropsTheImage()
+        {
+            var g = new Graph();
+            try
+            {
+                g.Plot(Hill(5, 6), Range(6, 2), Range(5, 5)); // x 0..10, y 0..20
+                GraphForm form = Last<GraphForm>();
+                Field<ToolStripMenuItem>(form, "resizeToolStripMenuItem").PerformClick();
+                ResizeForm dialog = Last<ResizeForm>();
+                try
+                {
+                    Assert.Equal(new[] { 0.0, 10, 0, 20 }, new[] { dialog.XMin, dialog.XMax, dialog.YMin, dialog.YMax });
+                    Field<TextBox>(dialog, "x_min_txt").Text = "-5";
+                    Field<TextBox>(dialog, "x_max_txt").Text = "7";
+                    Field<TextBox>(dialog, "y_min_txt").Text = "5";
+                    Field<TextBox>(dialog, "y_max_txt").Text = "100";
+                    Field<Button>(dialog, "redraw_btn").PerformClick();
+                    // Limits outside the data are pulled back to it, and the crop is the cut fraction.
+                    Assert.Equal(new[] { 0.0, 7, 5, 20 }, new[] { dialog.XMin, dialog.XMax, dialog.YMin, dialog.YMax });
+                    Vector crop = form.chart.cropParameters;
+                    Assert.Equal(new[] { 0, 0.3, 0.25, 0 }, new[] { crop[0], crop[1], crop[2], crop[3] }.Select(d => Math.Round(d, 9)));
+                }
+                finally { dialog.Close(); }
+            }
+            finally { g.Dispose(); }
+        }
+
+        // ---- Graph3D, GraphExport ----
+
+        [Fact]
+        public void Graph3D_Plot_DrawsThePoints()
+        {
+            var g = new Graph3D();
+            try
+            {
+                double[] x = Enumerable.Range(0, 30).Select(i => i * 0.1).ToArray();
+                g.Plot(V(x), V(x.Select(Math.Sin).ToArray()), V(x.Select(d => d * d).ToArray()), Color.Red);
+                Chart3D chart = Descendants(Last<Graph3DForm>()).OfType<Chart3D>().Single();
+                using (Bitmap b = Render(chart))
+                    Assert.True(Count(b, c => c.R > 200 && c.G < 80 && c.B < 80) > 100, "no points drawn");
+            }
+            finally { g.Dispose(); }
+        }
+
+        [Fact]
+        public void GraphExport_Plot_DrawsTheContourMap()
+        {
+            var export = new GraphExport(Hill(20, 20), Range(20, 0.5), Range(20, 1), 6);
+            ExportForm form = Last<ExportForm>();
+            try
+            {
+                export.Plot();
+                var map = (Bitmap)form.ContourMapPictureBox.Image;
+                Assert.True(Count(map, Coloured) > 200, "no contour lines drawn");
+            }
+            finally { form.Close(); }
+        }
+
+        // ---- Video ----
+
+        [Fact]
+        public void Video_PlayVideo_ReplaysEverySeriesToTheLastFrame()
+        {
+            var video = new Video();
+            try
+            {
+                int n = 50;
+                Vector t = Range(n, 0.02); // last time 0.98 s: a window of one sample
+                Vector a = V(Enumerable.Range(0, n).Select(i => 10.0 - i).ToArray());
+                Vector b = V(Enumerable.Range(0, n).Select(i => (double)i).ToArray());
+                video.AddSeries(a);
+                video.AddSeries(b);
+                var watch = Stopwatch.StartNew();
+                video.PlayVideo(t);
+                Assert.True(watch.Elapsed.TotalSeconds >= 0.9, "the replay did not wait between frames");
+                Chart chart = Field<Chart>(Last<VideoForm>(), "videoChart");
+                Assert.Equal(2, chart.Series.Count);
+                Assert.Equal(t[n - 1], chart.Series[0].Points.Single().XValue);
+                Assert.Equal(a[n - 1], chart.Series[0].Points.Single().YValues[0]);
+                Assert.Equal(b[n - 1], chart.Series[1].Points.Single().YValues[0]);
+                Assert.Equal(t[n - 2], chart.ChartAreas[0].AxisX.Minimum);
+                Assert.Equal(a[n - 1], chart.ChartAreas[0].AxisY.Minimum);
+                Assert.Equal(b[n - 1], chart.ChartAreas[0].AxisY.Maximum, 9);
+            }
+            finally { video.Dispose(); }
+        }
+
+        /// <summary>
+        /// Also the mended fault: a fixed 127 in place of the frame's size threw on 50 × 50 frames
+        /// and showed only the corner of a larger one.
+        /// </summary>
+        [Fact]
+        public void Video_PlayMatrixVideo_Plays50x50FramesOverTheWholeChart()
+        {
+            var video = new Video();
+            try
+            {
+                video.SetContrast(0);
+                var frame = new Matrix(50, 50); // black but for a white bottom-right corner
+                for (int i = 40; i < 50; i++)
+                    for (int j = 40; j < 50; j++)
+                        frame[i, j] = 1;
+                for (int k = 0; k < 3; k++) video.AddMatrix(frame);
+                video.PlayMatrixVideo(Range(3, 0.01));
+
+                Chart chart = Field<Chart>(Last<VideoForm>(), "videoChart");
+                int w = 4 * (chart.Width / 4), h = 4 * (chart.Height / 4);
+                using (var shot = new Bitmap(w, h))
+                {
+                    using (Graphics g = Graphics.FromImage(shot))
+                        g.CopyFromScreen(chart.PointToScreen(Point.Empty), Point.Empty, shot.Size);
+                    Color topLeft = shot.GetPixel(w / 20, h / 20), middle = shot.GetPixel(w / 2, h / 2);
+                    Color bottomRight = shot.GetPixel(w - w / 40, h - h / 40);
+                    Assert.True(topLeft.GetBrightness() < 0.1 && middle.GetBrightness() < 0.1, $"frame not drawn: {topLeft}, {middle}");
+                    Assert.True(bottomRight.GetBrightness() > 0.9, $"frame's corner not at the chart's corner: {bottomRight}");
+                }
+            }
+            finally { video.Dispose(); }
+        }
+
+        /// <summary>
+        /// The mended fault: VideoForm's closing handlers were not registered, so closing the
+        /// window mid-play did not stop the replay.
+        /// </summary>
+        [Fact]
+        public void Video_ClosingTheWindowMidReplay_StopsPlayVideo()
+        {
+            var video = new Video();
+            using (var closer = new Timer { Interval = 300 })
+            {
+                Vector t = Range(200, 0.05); // 10 s of replay
+                video.AddSeries(V(Enumerable.Range(0, 200).Select(i => Math.Sin(i * 0.05)).ToArray()));
+                closer.Tick += (s, e) => { closer.Stop(); Last<VideoForm>().Close(); };
+                closer.Start();
+                var watch = Stopwatch.StartNew();
+                try { video.PlayVideo(t); }
+                finally { video.Dispose(); }
+                Assert.True(watch.Elapsed.TotalSeconds < 3, $"PlayVideo ran {watch.Elapsed.TotalSeconds:F1} s after its window closed");
+                Assert.Empty(Application.OpenForms.OfType<VideoForm>());
+            }
+        }
+
+        [Theory]
+        [InlineData("series length differs from time")]
+        [InlineData("matrix count differs from time")]
+        [InlineData("replay after a live plot")]
+        public void Video_RefusesMismatchedLengthsAndReplayAfterLivePlot(string refusal)
+        {
+            var video = new Video();
+            try
+            {
+                switch (refusal)
+                {
+                    case "series length differs from time":
+                        video.AddSeries(V(1, 2, 3));
+                        Assert.Throws<InvalidOperationException>(() => video.PlayVideo(Range(4, 0.01)));
+                        break;
+                    case "matrix count differs from time":
+                        video.AddMatrix(Hill(4, 4));
+                        video.AddMatrix(Hill(4, 4));
+                        Assert.Throws<InvalidOperationException>(() => video.PlayMatrixVideo(Range(3, 0.01)));
+                        break;
+                    case "replay after a live plot":
+                        video.AddRealTimePoint(0, 1, 0);
+                        video.AddSeries(V(1, 2));
+                        video.AddMatrix(Hill(4, 4));
+                        Assert.Throws<InvalidOperationException>(() => video.PlayVideo(Range(2, 0.01)));
+                        Assert.Throws<InvalidOperationException>(() => video.PlayMatrixVideo(Range(1, 0.01)));
+                        break;
+                }
+            }
+            finally { video.Dispose(); }
+        }
+
+        // ---- VectorEditor ----
+
+        static void Edit(VectorEditor editor, int row, string text) =>
+            Field<DataGridView>(editor, "dataGridView1").Rows[row].Cells[0].Value = text;
+
+        static void Press(Form form, string button) => Field<Button>(form, button).PerformClick();
+
+        [Fact]
+        public void VectorEditor_Edit_ChangesTheValueAndThePlot()
+        {
+            var editor = new VectorEditor(V(1.5, 2.5, 3.5));
+            editor.Show();
+            try
+            {
+                Edit(editor, 1, "42");
+                Assert.Equal(42, editor.Database_value(1));
+                Assert.Equal(42, Field<Chart>(editor, "chart1").Series[0].Points[1].YValues[0]);
+                Press(editor, "btnUpdate");
+                Assert.False(editor.Visible);
+                Assert.Equal(new[] { 1.5, 42, 3.5 }, Enumerable.Range(0, 3).Select(editor.Database_value));
+            }
+            finally { editor.Close(); }
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void VectorEditor_Cancel_RestoresTheValues(bool complex)
+        {
+            var data = new ComplexVector(2);
+            data[0] = new Complex(1, 2);
+            data[1] = new Complex(-3, 0.5);
+            var editor = complex ? new VectorEditor(data) : new VectorEditor(V(1.5, 2.5));
+            editor.Show();
+            try
+            {
+                Edit(editor, 1, complex ? "(7,8)" : "42");
+                if (complex)
+                {
+                    Assert.Equal((7.0, 8.0), (editor.Complex_database_value(1).Real, editor.Complex_database_value(1).Imaginary));
+                    Press(editor, "btnCancel");
+                    Assert.Equal((-3, 0.5), (editor.Complex_database_value(1).Real, editor.Complex_database_value(1).Imaginary));
+                    Assert.Equal(-3, data[1].Real); // the caller's vector is not touched either
+                }
+                else
+                {
+                    Assert.Equal(42, editor.Database_value(1));
+                    Press(editor, "btnCancel");
+                    Assert.Equal(2.5, editor.Database_value(1));
+                }
+                Assert.False(editor.Visible);
+            }
+            finally { editor.Close(); }
+        }
+
+        [Fact]
+        public void VectorEditor_RefusesANonNumber_KeepsTheValueAndSaysSo()
+        {
+            var editor = new VectorEditor(V(1.5, 2.5));
+            editor.Show();
+            try
+            {
+                using (var closer = new MessageBoxCloser())
+                {
+                    Edit(editor, 0, "abc");
+                    Assert.Equal(1, closer.Closed);
+                }
+                Assert.Equal(1.5, editor.Database_value(0));
+                Assert.Equal(1.5, Convert.ToDouble(Field<DataGridView>(editor, "dataGridView1").Rows[0].Cells[0].Value));
+            }
+            finally { editor.Close(); }
+        }
+
+        // ---- Vector and Matrix members the jobs rest on ----
+
+        [Fact]
+        public void Vector_IsMonotonic_MeansStrictlyIncreasing()
+        {
+            Assert.True(V(-1, 0, 2.5, 7).IsMonotonic());
+            Assert.False(V(0, 1, 1, 2).IsMonotonic()); // equal neighbours
+            Assert.False(V(0, 1, 2, -1).IsMonotonic()); // a fall at the very end
+        }
+
+        [Fact]
+        public void VectorAndMatrix_MinAndMax_HoldForAllNegativeAndAllPositiveValues()
+        {
+            Vector negative = V(-3, -1, -2), positive = V(5, 2, 9);
+            Assert.Equal((-3.0, -1.0), (negative.Min, negative.Max));
+            Assert.Equal((2.0, 9.0), (positive.Min, positive.Max));
+            var m = new Matrix(2, 2);
+            m[0, 0] = -4; m[0, 1] = -2; m[1, 0] = -7; m[1, 1] = -5;
+            Assert.Equal((-7.0, -2.0), (m.Min, m.Max));
+            var p = new Matrix(1, 2);
+            p[0, 0] = 3; p[0, 1] = 8;
+            Assert.Equal((3.0, 8.0), (p.Min, p.Max));
+        }
+
+        [Fact]
+        public void Vector_LinearInterpolation_FollowsTheLineThroughTwoPoints()
+        {
+            Vector p0 = V(2, 1), p1 = V(6, 9); // slope 2
+            Assert.Equal(5, p0.LinearInterpolation(p1, 4));
+            Assert.Equal(-3, p0.LinearInterpolation(p1, 0)); // outside the pair too
+        }
+    }
+}
