@@ -95,8 +95,11 @@ namespace ImageFormerTests
             {
                 g.Plot(V(1, 2, 3, 4), V(-2, 5, 0, 3));
                 g.Plot(V(2, 3), V(1, 2));
+                g.AddLegend("first");
                 Chart chart = Last<GraphForm>().lineChart;
                 Series s = chart.Series[chart.Series.Count - 2];
+                // The first legend names the first series plotted.
+                Assert.Equal("first", s.LegendText);
                 Assert.Equal(new[] { 1.0, 2, 3, 4 }, s.Points.Select(p => p.XValue));
                 Assert.Equal(new[] { -2.0, 5, 0, 3 }, s.Points.Select(p => p.YValues[0]));
                 Assert.Equal(2, chart.Series.Last().Points.Count);
