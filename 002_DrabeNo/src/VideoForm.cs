@@ -758,10 +758,10 @@ namespace DrabeNo
                         {
                             DataPoint dp = new DataPoint(t[m_iloop], v[i][m_iloop]);
                             series[i].Points.Add(dp);
-                            // After window-length frames in this call, each new point pushes out
-                            // the oldest, so the visible tail stays the same length. loopcount
-                            // counts frames drawn in this call, not the frame index.
-                            if (loopcount >= m_iWindowLength)
+                            // Once the series holds more than window-length points, each new point
+                            // pushes out the oldest, so the visible tail stays the same length. After
+                            // |< clears the points, the tail grows again from sample 0.
+                            if (series[i].Points.Count > m_iWindowLength)
                             {
                                 series[i].Points.RemoveAt(0);
                             }

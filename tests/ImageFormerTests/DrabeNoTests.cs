@@ -61,6 +61,15 @@ namespace ImageFormerTests
             return n;
         }
 
+        /// <summary>The screen over a chart's frame area, where the matrix plots draw straight onto it.</summary>
+        static Bitmap Shot(Chart chart)
+        {
+            var shot = new Bitmap(4 * (chart.Width / 4), 4 * (chart.Height / 4));
+            using (Graphics g = Graphics.FromImage(shot))
+                g.CopyFromScreen(chart.PointToScreen(Point.Empty), Point.Empty, shot.Size);
+            return shot;
+        }
+
         static bool Coloured(Color c) => Math.Max(c.R, Math.Max(c.G, c.B)) - Math.Min(c.R, Math.Min(c.G, c.B)) > 60;
 
         /// <summary>Closes every message box that opens while it runs and counts them.</summary>
@@ -307,12 +316,9 @@ namespace ImageFormerTests
                 for (int k = 0; k < 3; k++) video.AddMatrix(frame);
                 video.PlayMatrixVideo(Range(3, 0.01));
 
-                Chart chart = Field<Chart>(Last<VideoForm>(), "videoChart");
-                int w = 4 * (chart.Width / 4), h = 4 * (chart.Height / 4);
-                using (var shot = new Bitmap(w, h))
+                using (Bitmap shot = Shot(Field<Chart>(Last<VideoForm>(), "videoChart")))
                 {
-                    using (Graphics g = Graphics.FromImage(shot))
-                        g.CopyFromScreen(chart.PointToScreen(Point.Empty), Point.Empty, shot.Size);
+                    int w = shot.Width, h = shot.Height;
                     Color topLeft = shot.GetPixel(w / 20, h / 20), middle = shot.GetPixel(w / 2, h / 2);
                     Color bottomRight = shot.GetPixel(w - w / 40, h - h / 40);
                     Assert.True(topLeft.GetBrightness() < 0.1 && middle.GetBrightness() < 0.1, $"frame not drawn: {topLeft}, {middle}");
@@ -342,6 +348,76 @@ namespace ImageFormerTests
                 Assert.True(watch.Elapsed.TotalSeconds < 3, $"PlayVideo ran {watch.Elapsed.TotalSeconds:F1} s after its window closed");
                 Assert.Empty(Application.OpenForms.OfType<VideoForm>());
             }
+        }
+
+        /// <summary>
+        /// The mended fault: after |< the rolling window dropped each new point at once, so the
+        /// series stayed empty for the rest of the replay.
+        /// </summary>
+        [Fact]
+        public void Video_SentToStartMidReplay_DrawsEverySeriesAgain()
+        {
+            var video = new Video();
+            using (var toStart = new Timer { Interval = 300 })
+            {
+                try
+                {
+                    Vector t = Range(40, 0.05); // 2 s of replay: a window of two samples
+                    video.AddSeries(V(Enumerable.Range(0, 40).Select(i => Math.Sin(i * 0.05)).ToArray()));
+                    video.AddSeries(V(Enumerable.Range(0, 40).Select(i => (double)i).ToArray()));
+                    toStart.Tick += (s, e) => { toStart.Stop(); Press(Last<VideoForm>(), "btnToStart"); };
+                    toStart.Start();
+                    video.PlayVideo(t);
+                    Chart chart = Field<Chart>(Last<VideoForm>(), "videoChart");
+                    Assert.Equal(2, chart.Series.Count);
+                    Assert.All(chart.Series, s => Assert.Equal(t[39], s.Points.Last().XValue));
+                }
+                finally { video.Dispose(); }
+            }
+        }
+
+        [Theory]
+        [InlineData("point")]
+        [InlineData("series")]
+        [InlineData("matrix")]
+        public void Video_LivePlots_ShowWhatTheCallerFeedsFrameByFrame(string plot)
+        {
+            var video = new Video();
+            try
+            {
+                video.SetContrast(0);
+                for (int k = 0; k < 3; k++)
+                {
+                    switch (plot)
+                    {
+                        case "point": video.AddRealTimePoint(0, 10 * k, k); break;
+                        case "series": video.AddRealTimeSeries(0, V(0, 1, 2), V(k, k + 1, -k)); break;
+                        case "matrix":
+                            var frame = new Matrix(50, 50); // black but for a white block that moves right
+                            for (int i = 40; i < 50; i++)
+                                for (int j = 10 + 15 * k; j < 20 + 15 * k; j++)
+                                    frame[i, j] = 1;
+                            video.AddRealTimeMatrix(frame);
+                            break;
+                    }
+                }
+                Chart chart = Field<Chart>(Last<VideoForm>(), "videoChart");
+                if (plot == "matrix")
+                    using (Bitmap shot = Shot(chart))
+                    {
+                        int w = shot.Width, h = shot.Height;
+                        Assert.True(shot.GetPixel(w / 2, h / 2).GetBrightness() < 0.1, "the frame was not drawn");
+                        Assert.True(shot.GetPixel(w * 9 / 10, h * 9 / 10).GetBrightness() > 0.9, "the last frame's block is not where it was fed");
+                        Assert.True(shot.GetPixel(w * 3 / 10, h * 9 / 10).GetBrightness() < 0.1, "the first frame's block is still shown");
+                    }
+                else
+                {
+                    Series s = chart.Series.Single();
+                    // Points accumulate one a frame; a series frame replaces the previous one.
+                    Assert.Equal(plot == "point" ? new[] { 0.0, 10, 20 } : new[] { 2.0, 3, -2 }, s.Points.Select(p => p.YValues[0]));
+                }
+            }
+            finally { video.Dispose(); }
         }
 
         [Theory]
