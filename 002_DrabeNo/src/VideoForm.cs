@@ -718,7 +718,6 @@ namespace DrabeNo
                 }
             }
 
-            int loopcount = 0;
             do
             {
                 // The body runs when not paused, or when a step was requested while paused. So
@@ -791,7 +790,6 @@ namespace DrabeNo
                         m_xlims[1] = xmaxsofar;
                         m_ylims[0] = yminsofar;
                         m_ylims[1] = ymaxsofar;
-                        loopcount++;
                         SetChartProperties(true);
 
                         videoChart.Update();

@@ -364,7 +364,7 @@ namespace ImageFormerTests
                 {
                     Vector t = Range(40, 0.05); // 2 s of replay: a window of two samples
                     video.AddSeries(V(Enumerable.Range(0, 40).Select(i => Math.Sin(i * 0.05)).ToArray()));
-                    video.AddSeries(V(Enumerable.Range(0, 40).Select(i => (double)i).ToArray()));
+                    video.AddSeries(Range(40, 1));
                     toStart.Tick += (s, e) => { toStart.Stop(); Press(Last<VideoForm>(), "btnToStart"); };
                     toStart.Start();
                     video.PlayVideo(t);
