@@ -29,6 +29,10 @@ namespace DrabeNo
         /// </summary>
         private int m_fillSensitivity;
         /// <summary>
+        /// Encoders in the order of the save dialogs' filter.
+        /// </summary>
+        private static readonly ImageFormat[] m_saveFormats = { ImageFormat.Png, ImageFormat.Jpeg, ImageFormat.Tiff, ImageFormat.Gif, ImageFormat.Emf, ImageFormat.Bmp };
+        /// <summary>
         /// Matrix of z-values
         /// </summary>
         Matrix z;
@@ -401,7 +405,7 @@ namespace DrabeNo
             // The map bitmap takes the picture box's current size, so any resize must happen
             // before this call; Point2D reads the same size.
             Bitmap bmp = new Bitmap(pictureBoxContourMap.Width, pictureBoxContourMap.Height);
-            Graphics g = Graphics.FromImage(bmp); 
+            using Graphics g = Graphics.FromImage(bmp); 
             g.Clear(Color.White);
             // Drawing order sets the layering: the colour map first, contour lines over it only
             // when both flags are set, and the annotation image last, on top.
@@ -416,20 +420,23 @@ namespace DrabeNo
                 AddContours(g, z, x, y, nc);
             }
             AddImageAnnotation(g);
+            pictureBoxContourMap.Image?.Dispose();
             pictureBoxContourMap.Image = bmp;
 
             // Add colour bars to the graph
 
             Bitmap colourBarMap = new Bitmap(pictureBoxColourBar.Width, pictureBoxColourBar.Height);
             Bitmap colourBarMap2 = new Bitmap(pictureBoxColourBar2.Width, pictureBoxColourBar2.Height);
-            Graphics g1 =  Graphics.FromImage(colourBarMap);
-            Graphics g2 =  Graphics.FromImage(colourBarMap2);
+            using Graphics g1 =  Graphics.FromImage(colourBarMap);
+            using Graphics g2 =  Graphics.FromImage(colourBarMap2);
             g1.Clear(Color.White);
             // Image is assigned before the bar is drawn. The drawing goes into the same Bitmap,
             // which the box shows when it next paints.
+            pictureBoxColourBar.Image?.Dispose();
             pictureBoxColourBar.Image = colourBarMap;
             AddColorBar(g1, z, nc);
             g2.Clear(Color.White);
+            pictureBoxColourBar2.Image?.Dispose();
             pictureBoxColourBar2.Image = colourBarMap2;   
             AddColorBar2(g2, z, nc);
         }
@@ -453,14 +460,14 @@ namespace DrabeNo
                 new float[] {0.0f, 0.0f,  0.0f,(float)m_imageBlend/100,  0.0f}, // alpha channel scale factor
                 new float[] {0.0f, 0.0f,  0.0f,  0.0f,  1.0f}}; // translations
             ColorMatrix clrMatrix = new ColorMatrix(ptsArray); // [colour scale: red, scale: green, blue, alpha, translations.]
-            ImageAttributes imgAttributes = new ImageAttributes();
+            using ImageAttributes imgAttributes = new ImageAttributes();
             imgAttributes.SetColorMatrix(clrMatrix,
             ColorMatrixFlag.Default,
             ColorAdjustType.Bitmap);
 
             if (m_imageAdded == true)
             {
-                Bitmap imageHelp = cropImage(m_imageAnnotation, m_cropParameters[0], m_cropParameters[1], m_cropParameters[2], m_cropParameters[3]);
+                using Bitmap imageHelp = cropImage(m_imageAnnotation, m_cropParameters[0], m_cropParameters[1], m_cropParameters[2], m_cropParameters[3]);
                 // The source rectangle covers the full size of m_imageAnnotation and the target is
                 // the whole client area, so the picture is stretched over the map whatever its
                 // aspect ratio.
@@ -499,7 +506,7 @@ namespace DrabeNo
             Rectangle otherBox = new Rectangle(0, 0, width, height);
             // The returned bitmap always has the input's width and height.
             Bitmap croppedImage = new Bitmap(imageToCrop, width, height);
-            Graphics g = Graphics.FromImage(croppedImage);
+            using Graphics g = Graphics.FromImage(croppedImage);
             g.DrawImage(imageToCrop, otherBox, cropBox, GraphicsUnit.Pixel);
             return croppedImage;
         }
@@ -626,6 +633,7 @@ namespace DrabeNo
                                 if (levels[c] >= temp_value) { colour_level = c; break; }
                             brush = new SolidBrush(CalculateColor(colour_level, cy, Nc));
                             g.FillPolygon(brush, point);
+                            brush.Dispose();
                         }
                     }
                 }
@@ -1153,13 +1161,11 @@ double minX, double maxX, double minY, double maxY, double minZ, double maxZ)
                 if (saveFileDialog_Image.ShowDialog() == DialogResult.OK)
                 {
                     file = saveFileDialog_Image.FileName;
-                    Graphics g = pictureBoxContourMap.CreateGraphics();
-                    Bitmap bmp = new Bitmap(pictureBoxContourMap.Width, pictureBoxContourMap.Height, g);
-                    // Image.Save(string) chooses the encoder from the image's own format, not from
-                    // the file extension, so a bitmap built in memory is written as PNG. Image
-                    // stays null until AddContours has run, and the resulting exception goes to
-                    // the message box.
-                    pictureBoxContourMap.Image.Save(file);
+                    using Graphics g = pictureBoxContourMap.CreateGraphics();
+                    using Bitmap bmp = new Bitmap(pictureBoxContourMap.Width, pictureBoxContourMap.Height, g);
+                    // The encoder follows the type picked in the dialog. Image stays null until
+                    // AddContours has run, and the resulting exception goes to the message box.
+                    pictureBoxContourMap.Image.Save(file, m_saveFormats[saveFileDialog_Image.FilterIndex - 1]);
                 }
             }
             catch (Exception ex)
@@ -1182,9 +1188,9 @@ double minX, double maxX, double minY, double maxY, double minZ, double maxZ)
                     file = saveFileDialog_Image.FileName;
                     // Any selection other than exactly "Vertical" saves the horizontal bar.
                     if (comboBoxColourBarToSave.Text == "Vertical")
-                        pictureBoxColourBar.Image.Save(file);
+                        pictureBoxColourBar.Image.Save(file, m_saveFormats[saveFileDialog_Image.FilterIndex - 1]);
                     else
-                        pictureBoxColourBar2.Image.Save(file);
+                        pictureBoxColourBar2.Image.Save(file, m_saveFormats[saveFileDialog_Image.FilterIndex - 1]);
                 }
             }
             catch (Exception ex)

@@ -47,6 +47,7 @@ namespace DrabeNo
         //------Plot method-------//
         public void Plot()
         {
+            if (z == null) throw new InvalidOperationException("There is nothing to plot: the heights and X and Y data are given to the constructor");
             // Monotonicity is checked here, not in the constructor, so a window may already be
             // showing before this throws.
             if (!xv.IsMonotonic() || !yv.IsMonotonic()) throw new InvalidOperationException("X and Y vectors must be monotonic increasing");

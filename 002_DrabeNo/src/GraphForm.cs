@@ -395,8 +395,8 @@ public partial class GraphForm : Form
         Controls.Remove(chart2D1);
         chart2D1 = new Chart2D();
         chart2D1.Title = "Contour plot of matrix";
-        chart2D1.XLabel = "Row number";
-        chart2D1.YLabel = "Column number";
+        chart2D1.XLabel = "Column number";
+        chart2D1.YLabel = "Row number";
         chart2D1.ChartType = ChartTypeEnum.Contour;
         chart2D1.ColorBar = true;
         chart2D1.NumberOfContours = Nc;
@@ -443,8 +443,8 @@ public partial class GraphForm : Form
         Controls.Remove(chart2D1);
         chart2D1 = new Chart2D();
         chart2D1.Title = "Contour plot of matrix";
-        chart2D1.XLabel = "Row number";
-        chart2D1.YLabel = "Column number";
+        chart2D1.XLabel = "Column number";
+        chart2D1.YLabel = "Row number";
         chart2D1.ChartType = ChartTypeEnum.Contour;
         chart2D1.ColorBar = true;
         chart2D1.NumberOfContours = v.Dim;
@@ -484,8 +484,8 @@ public partial class GraphForm : Form
         Controls.Remove(chart2D1);
         chart2D1 = new Chart2D();
         chart2D1.Title = "Contour plot of matrix";
-        chart2D1.XLabel = "Row number";
-        chart2D1.YLabel = "Column number";
+        chart2D1.XLabel = "Column number";
+        chart2D1.YLabel = "Row number";
         chart2D1.ChartType = ChartTypeEnum.ContourXY;
         chart2D1.ColorBar = true;
         chart2D1.NumberOfContours = 7;
@@ -521,8 +521,8 @@ public partial class GraphForm : Form
         Controls.Remove(chart2D1);
         chart2D1 = new Chart2D();
         chart2D1.Title = "Contour plot of matrix";
-        chart2D1.XLabel = "Row number";
-        chart2D1.YLabel = "Column number";
+        chart2D1.XLabel = "Column number";
+        chart2D1.YLabel = "Row number";
         chart2D1.ChartType = ChartTypeEnum.ContourXY;
         chart2D1.ColorBar = true;
         chart2D1.NumberOfContours = v.Dim;
@@ -558,8 +558,8 @@ public partial class GraphForm : Form
         Controls.Remove(chart2D1);
         chart2D1 = new Chart2D();
         chart2D1.Title = "Contour plot of matrix";
-        chart2D1.XLabel = "Row number";
-        chart2D1.YLabel = "Column number";
+        chart2D1.XLabel = "Column number";
+        chart2D1.YLabel = "Row number";
         chart2D1.ChartType = ChartTypeEnum.ContourXY;
         chart2D1.ColorBar = true;
         chart2D1.NumberOfContours = nc;
@@ -596,8 +596,8 @@ public partial class GraphForm : Form
         Controls.Remove(chart2D1);
         chart2D1 = new Chart2D();
         chart2D1.Title = "Contour plot of matrix";
-        chart2D1.XLabel = "Row number";
-        chart2D1.YLabel = "Column number";
+        chart2D1.XLabel = "Column number";
+        chart2D1.YLabel = "Row number";
         chart2D1.ChartType = ChartTypeEnum.ContourXY;
         chart2D1.ColorBar = false;
         chart2D1.LevelsProvided = false; // So the user selects the levels
@@ -648,8 +648,8 @@ public partial class GraphForm : Form
         Controls.Remove(chart2D1);
         chart2D1 = new Chart2D();
         chart2D1.Title = "Contour plot of matrix";
-        chart2D1.XLabel = "Row number";
-        chart2D1.YLabel = "Column number";
+        chart2D1.XLabel = "Column number";
+        chart2D1.YLabel = "Row number";
         chart2D1.ChartType = ChartTypeEnum.Contour;
         chart2D1.ColorBar = true;
         chart2D1.NumberOfContours = nc;
@@ -1567,7 +1567,7 @@ public partial class GraphForm : Form
             else
             {
                 // Chart2D is rendered at its current on-screen size.
-                var b = new Bitmap(chart2D1.Width, chart2D1.Height);
+                using var b = new Bitmap(chart2D1.Width, chart2D1.Height);
                 chart2D1.DrawToBitmap(b, new Rectangle(0, 0, b.Width, b.Height));
                 switch (u)
                 {
