@@ -1,5 +1,6 @@
 using DrabeNo;
 using System.Drawing.Imaging;
+using System.Globalization;
 using System.Net.Http.Headers;
 using System.Windows.Forms;
 using static System.Drawing.Bitmap;
@@ -316,7 +317,7 @@ namespace ImageFormer
                 bool fileExists = File.Exists(fileName);
                 if (fileExists)
                 {
-                    sr = new StreamReader(fileName);
+                    using (sr = new StreamReader(fileName))
                 if (sr != null)
                 {
                     char[] delimiter = { ' ' };
@@ -330,13 +331,13 @@ namespace ImageFormer
                     int nrows = Convert.ToInt32(splitFieldTwo[splitFieldTwo.Length - 1].Trim());
                     string fieldThree = sr.ReadLine();
                     string[] splitFieldThree = fieldThree.Split(delimiter);
-                    double xstart = Convert.ToDouble(splitFieldThree[splitFieldThree.Length - 1].Trim());
+                    double xstart = Convert.ToDouble(splitFieldThree[splitFieldThree.Length - 1].Trim(), CultureInfo.InvariantCulture);
                     string fieldFour = sr.ReadLine();
                     string[] splitFieldFour = fieldFour.Split(delimiter);
-                    double ystart = Convert.ToDouble(splitFieldFour[splitFieldFour.Length - 1].Trim());
+                    double ystart = Convert.ToDouble(splitFieldFour[splitFieldFour.Length - 1].Trim(), CultureInfo.InvariantCulture);
                     string fieldFive = sr.ReadLine();
                     string[] splitFieldFive = fieldFive.Split(delimiter);
-                    double pitch = Convert.ToDouble(splitFieldFive[splitFieldFive.Length - 1].Trim());
+                    double pitch = Convert.ToDouble(splitFieldFive[splitFieldFive.Length - 1].Trim(), CultureInfo.InvariantCulture);
                     string fieldSix = sr.ReadLine();
                     string[] splitFieldSix = fieldSix.Split(delimiter);
                     int nodata = Convert.ToInt32(splitFieldSix[splitFieldSix.Length - 1].Trim());
@@ -678,6 +679,7 @@ namespace ImageFormer
 
             // It takes our original image in a "Source Rectangle" and jump into the "target rectangle"
             targetObj.DrawImage(imageToCrop, newRect, originRect, GraphicsUnit.Pixel);
+            targetObj.Dispose();
 
             return Cropped;
         }
@@ -939,7 +941,7 @@ namespace ImageFormer
                         fileNameToReturn = directory;
                         string fileName = textBoxFilenameForNewResolution.Text.Trim() + ".png";
                         fileNameToReturn = Path.Combine(fileNameToReturn, fileName);
-                        pictureBoxSizer.Image.Save(fileNameToReturn);
+                        pictureBoxSizer.Image.Save(fileNameToReturn, ImageFormat.Png);
                     }
                     else
                         MessageBox.Show("An archive directory must be supplied.");

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.Globalization;
 using System.IO;
 using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
@@ -41,12 +42,12 @@ namespace ImageFormer
 
                     // A missing or non-image file throws here, and the message is shown by the
                     // handler below.
-                    Bitmap clonedImage = (Bitmap)Bitmap.FromFile(textBoxFileToLoad.Text.Trim());
+                    using Bitmap clonedImage = (Bitmap)Bitmap.FromFile(textBoxFileToLoad.Text.Trim());
                     // The output drops the one-pixel border because each block reads the pixel to
                     // its right and the pixel below. Output size is 2*(W-2) by 2*(H-2), so 100x80
                     // gives 196x156. A width or height under 3 makes a non-positive size, and the
                     // constructor throws. That exception reaches the handler below.
-                    Bitmap finalBitmap = new Bitmap(2 * (clonedImage.Width - 2), 2 * (clonedImage.Height - 2));
+                    using Bitmap finalBitmap = new Bitmap(2 * (clonedImage.Width - 2), 2 * (clonedImage.Height - 2));
                     // Source pixel (i, j) fills the 2x2 block starting at (2(i-1), 2(j-1)). i = 1
                     // lands at 0, and i = W-2 ends at 2W-5, which is the last column of the
                     // output.
@@ -406,21 +407,21 @@ namespace ImageFormer
                     int blueTolerance = Convert.ToInt32(textBoxBlueTolerance.Text.Trim());
                     int aTolerance = Convert.ToInt32(textBoxATolerance.Text.Trim());
 
-                    Bitmap clonedImage = (Bitmap)Bitmap.FromFile(textBoxFileToLoad.Text.Trim());
+                    using Bitmap clonedImage = (Bitmap)Bitmap.FromFile(textBoxFileToLoad.Text.Trim());
                     // clonedImage stays untouched and is the source for every original-value
                     // average. imageProcessing takes each result as it is produced, so arrayTop2
                     // sees neighbours that were already smoothed in this pass.
-                    Bitmap imageProcessing = new Bitmap(clonedImage);
-                    Bitmap finalBitmap = new Bitmap(clonedImage);
+                    using Bitmap imageProcessing = new Bitmap(clonedImage);
+                    using Bitmap finalBitmap = new Bitmap(clonedImage);
                     Color[,] multipleColours = new Color[clonedImage.Width, clonedImage.Height];
                     Color[,] cicularLineColours = new Color[clonedImage.Width, clonedImage.Height];
                     int[] arrayTop = new int[4];
                     int[] arrayTop2 = new int[4];
                     int[] arrayBottom = new int[4];
                     int[] arrayBottom2 = new int[4];
-                    // The loop steps j by 2 and the second pass adds 1 more inside the body. One
+                    // The loop steps j by 1 and the second pass adds 1 more inside the body. One
                     // outer iteration walks row j left to right and then row j+1 right to left.
-                    for (int j = 1; j < clonedImage.Height - 1; j += 2)
+                    for (int j = 1; j < clonedImage.Height - 1; j++)
                     {
                         for(int wNumber = 0; wNumber < 2; wNumber++)
                         {
@@ -471,7 +472,7 @@ namespace ImageFormer
                             }
                             else
                             {
-                                // This changes the outer loop counter itself, so the outer j += 2
+                                // This changes the outer loop counter itself, so the outer j++
                                 // is added on top of this step.
                                 j += 1;
                                 // The bottom row has no row below it to average, so the backward
@@ -564,8 +565,8 @@ namespace ImageFormer
                     int blueTolerance = Convert.ToInt32(textBoxBlueTolerance.Text.Trim());
                     int aTolerance = Convert.ToInt32(textBoxATolerance.Text.Trim());
 
-                    Bitmap clonedImage = (Bitmap)Bitmap.FromFile(textBoxFileToLoad.Text.Trim());
-                    Bitmap clonedImage1 = new Bitmap(clonedImage);
+                    using Bitmap clonedImage = (Bitmap)Bitmap.FromFile(textBoxFileToLoad.Text.Trim());
+                    using Bitmap clonedImage1 = new Bitmap(clonedImage);
                     Matrix B0 = new Matrix(clonedImage.Width, clonedImage.Height);
                     Color[,] colourImage = new Color[clonedImage.Width, clonedImage.Height];
                     Matrix Mu1 = new Matrix(clonedImage.Width, clonedImage.Height);
@@ -776,17 +777,17 @@ namespace ImageFormer
             string input = sr.ReadLine();//3rd line-----xllcorner
             string[] readText23 = input.Split(delimiterChars3);
             string stringTemp77 = readText23[readText23.Length - 1].Trim();
-            xstart = Convert.ToDouble(stringTemp77);
+            xstart = Convert.ToDouble(stringTemp77, CultureInfo.InvariantCulture);
             //ystart
             string input1 = sr.ReadLine();//4th line-----yllcorner
             string[] readText22 = input1.Split(delimiterChars3);
             string stringTemp78 = readText22[readText22.Length - 1].Trim();
-            ystart = Convert.ToDouble(stringTemp78);
+            ystart = Convert.ToDouble(stringTemp78, CultureInfo.InvariantCulture);
             //pitch
             string input4 = sr.ReadLine();//5th line-----cellsize
             string[] readText25 = input4.Split(delimiterChars3);
             string stringTemp79 = readText25[readText25.Length - 1].Trim();
-            pitch = Convert.ToDouble(stringTemp79);
+            pitch = Convert.ToDouble(stringTemp79, CultureInfo.InvariantCulture);
             //nodata
             string input5 = sr.ReadLine();//6th line-----nodata_value
             string[] readText26 = input5.Split(delimiterChars3);

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 using DrabeNo;
@@ -400,10 +401,11 @@ namespace ImageFormer
 
         /// <summary>
         /// Writes the grid as a text grid: six header lines, then one line per row. If the name or
-        /// the directory is blank, it shows a message and writes nothing.
+        /// the directory is blank, it shows a message, writes nothing and returns false.
         /// </summary>
-        private void writeNewSRTMFile(ref Matrix z, double pitch, int noData, double lowerLeftLongitude, double lowerLeftLatitude)
+        private bool writeNewSRTMFile(ref Matrix z, double pitch, int noData, double lowerLeftLongitude, double lowerLeftLatitude)
         {
+            bool written = false;
             string dirName = textBoxArchiveDirectory.Text.Trim();
             string filename = textBoxTileNameToCreate.Text.Trim();
             if(!string.IsNullOrWhiteSpace(filename) && !string.IsNullOrWhiteSpace(dirName))
@@ -423,13 +425,13 @@ namespace ImageFormer
                     sw.WriteLine(bigString);
                     // The header corner is the new tile's lower-left corner, not the corner of any
                     // reference tile.
-                    bigString = "xllcorner " + lowerLeftLongitude.ToString();
+                    bigString = "xllcorner " + lowerLeftLongitude.ToString(CultureInfo.InvariantCulture);
                     sw.WriteLine(bigString);
-                    bigString = "yllcorner " + lowerLeftLatitude.ToString();
+                    bigString = "yllcorner " + lowerLeftLatitude.ToString(CultureInfo.InvariantCulture);
                     sw.WriteLine(bigString);
-                    bigString = "cellsize " + pitch.ToString();
+                    bigString = "cellsize " + pitch.ToString(CultureInfo.InvariantCulture);
                     sw.WriteLine(bigString);
-                    bigString = "NDATA_value " + noData.ToString();
+                    bigString = "NODATA_value " + noData.ToString();
                     sw.WriteLine(bigString);
                     // Rows are written from the highest index down, so the northern row comes
                     // first. This undoes the flip applied when the reference rows were read.
@@ -451,6 +453,7 @@ namespace ImageFormer
                         sw.WriteLine(bigString);
                     }
                     sw.Close();
+                    written = true;
                 }
                 else
                 {
@@ -461,6 +464,7 @@ namespace ImageFormer
             {
                 MessageBox.Show("A filename to create or and/or an archive directory must be provided.");
             }
+            return written;
         }
 
         /// <summary>
@@ -570,7 +574,7 @@ namespace ImageFormer
                                 z[nrows - 1 - i, ncols - middleIndex + j] = (double) currentElement;
                             } 
                     }
-                    writeNewSRTMFile(ref z, pitch, noData, lowerLeftLongitude, lowerLeftLatitude);
+                    goodData = writeNewSRTMFile(ref z, pitch, noData, lowerLeftLongitude, lowerLeftLatitude);
                     if(srll != null)
                     {
                         srll.Close();
@@ -664,7 +668,7 @@ namespace ImageFormer
                                 z[nrows - 1 - i,ncols - middleIndexLongitude + j] = (double) currentElement;
                             }
                     }
-                    writeNewSRTMFile(ref z, pitch, noData, lowerLeftLongitude, lowerLeftLatitude);
+                    goodData = writeNewSRTMFile(ref z, pitch, noData, lowerLeftLongitude, lowerLeftLatitude);
                     if(srll != null)
                     {
                         srll.Close();
@@ -729,7 +733,7 @@ namespace ImageFormer
                             z[nrows - 1 - i, j - middleIndex2] = (double) currentElement;
                         } 
                 }
-                writeNewSRTMFile(ref z, pitch, noData, lowerLeftLongitude, lowerLeftLatitude);
+                goodData = writeNewSRTMFile(ref z, pitch, noData, lowerLeftLongitude, lowerLeftLatitude);
                 if(srll != null)
                 {
                     srll.Close();
@@ -748,6 +752,7 @@ namespace ImageFormer
         /// </summary>
         private void buttonCreateCustomTile_Click(object sender, EventArgs e)
         {
+            StreamReader srtl = null,srll = null,srtr = null, srlr = null;
             try
             {
                 double lowerLeftLongitude = 0.0;
@@ -759,7 +764,6 @@ namespace ImageFormer
                 int noData = -9999;
                 int nrows = 0, ncols = 0;
                 double xstart = 0.0, ystart = 0.0;
-                StreamReader srtl = null,srll = null,srtr = null, srlr = null;
                 StreamWriter sw = null;
                 bool goodData = true;
                 // This starting value is always replaced by checkForConstructType.
@@ -797,6 +801,15 @@ namespace ImageFormer
             catch (Exception exc)
             {
                 MessageBox.Show(exc.Message);
+            }
+            finally
+            {
+                // A failed check, or a short or malformed reference tile, skips the closes that
+                // follow the write, so the readers are closed here as well.
+                srtl?.Close();
+                srll?.Close();
+                srtr?.Close();
+                srlr?.Close();
             }
 
         }

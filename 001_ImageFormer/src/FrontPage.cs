@@ -4,6 +4,7 @@ using DrabeNo;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.IO.Compression;
 using System.Net.Http;
@@ -226,7 +227,7 @@ namespace ImageFormer
             {
                 // OpenSubKey opens the key read-only and returns null if it does not exist yet. In
                 // that case every field keeps its designer value.
-                RegistryKey key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\ImageFormer");
+                using RegistryKey key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\ImageFormer");
                 if (key != null)
                 {
                     textBoxArchiveDirectory.Text = getRegistryKeyValue(key, "ImageFormerArchiveDirectory");
@@ -353,6 +354,7 @@ namespace ImageFormer
                     setRegistryKeyValue(ref key, "ImageFormerNewTileCentreLatitude", textBoxNewTileCentreLatitude.Text.Trim());
                     setRegistryKeyValue(ref key, "ImageFormerNewTileCentreLongitude", textBoxNewTileCentreLongitude.Text.Trim());
                     setRegistryKeyValue(ref key, "ImageFormerTileNameToCreate", textBoxTileNameToCreate.Text.Trim());
+                    key.Close();
 
                 }
             }
@@ -383,12 +385,11 @@ namespace ImageFormer
                 // Both files share the base name from textBoxElevationDataFilename: "<name>.txt"
                 // holds the grid and "<name>Parameters.txt" holds the map parameters.
                 String file = textBoxElevationDataFilename.Text.Trim() + "Parameters.txt";
-                if (!String.IsNullOrEmpty(file))
+                if (!String.IsNullOrEmpty(textBoxElevationDataFilename.Text.Trim()))
                 {
 
                     fileName = Path.Combine(fileName, file);
-                    System.IO.StreamReader myStream = null;
-                    myStream = new System.IO.StreamReader(fileName);
+                    using System.IO.StreamReader myStream = new System.IO.StreamReader(fileName);
                     if (myStream != null)
                     {
                         String[] parts = null;
@@ -398,13 +399,13 @@ namespace ImageFormer
                         // xNumber, in the order backUpParametersToTextFile writes them. Only the
                         // text after the first comma is used.
                         parts = myStream.ReadLine().Split(comma);
-                        longitude = Convert.ToDouble(parts[1].Trim());
+                        longitude = Convert.ToDouble(parts[1].Trim(), CultureInfo.InvariantCulture);
                         parts = myStream.ReadLine().Split(comma);
-                        latitude = Convert.ToDouble(parts[1].Trim());
+                        latitude = Convert.ToDouble(parts[1].Trim(), CultureInfo.InvariantCulture);
                         parts = myStream.ReadLine().Split(comma);
-                        longitudeSpan = Convert.ToDouble(parts[1].Trim());
+                        longitudeSpan = Convert.ToDouble(parts[1].Trim(), CultureInfo.InvariantCulture);
                         parts = myStream.ReadLine().Split(comma);
-                        latitudeSpan = Convert.ToDouble(parts[1].Trim());
+                        latitudeSpan = Convert.ToDouble(parts[1].Trim(), CultureInfo.InvariantCulture);
                         parts = myStream.ReadLine().Split(comma);
                         xnumber = Convert.ToInt32(parts[1].Trim());
                         myStream.Close();
@@ -434,12 +435,11 @@ namespace ImageFormer
             {
                 String fileName = archiveDirectory;
                 String file = textBoxElevationDataFilename.Text.Trim() + ".txt";
-                if (!String.IsNullOrEmpty(file))
+                if (!String.IsNullOrEmpty(textBoxElevationDataFilename.Text.Trim()))
                 {
                     
                     fileName = Path.Combine(fileName, file);
-                    System.IO.StreamReader myStream = null;
-                    myStream = new System.IO.StreamReader(fileName);
+                    using System.IO.StreamReader myStream = new System.IO.StreamReader(fileName);
                     if (myStream != null)
                     {
                         String[] parts = null;
@@ -453,7 +453,7 @@ namespace ImageFormer
                             parts = myStream.ReadLine().Split(comma);
                             for (int j = 0; j < parts.Length; j++)
                             {
-                                z[i, j] = Convert.ToDouble(parts[j].Trim());
+                                z[i, j] = Convert.ToDouble(parts[j].Trim(), CultureInfo.InvariantCulture);
                             }
                         }
                         myStream.Close();
@@ -485,7 +485,7 @@ namespace ImageFormer
             {
                 String fileName = archiveDirectory;
                 String file = textBoxElevationDataFilename.Text.Trim() + "Parameters.txt";
-                if (!String.IsNullOrEmpty(file))
+                if (!String.IsNullOrEmpty(textBoxElevationDataFilename.Text.Trim()))
                 {
                     fileName = Path.Combine(fileName, file);
                     System.IO.StreamWriter myStream = null;
@@ -497,15 +497,14 @@ namespace ImageFormer
                         String lineToWrite = "";
                         {
                             // Each line is "name,value". The reader splits on ',' and takes part
-                            // 1, so a value must not contain a comma in the current culture's
-                            // number format.
-                            lineToWrite = "longitude," + longitude.ToString();
+                            // 1, so the values are written with a decimal point in any culture.
+                            lineToWrite = "longitude," + longitude.ToString(CultureInfo.InvariantCulture);
                             myStream.WriteLine(lineToWrite);
-                            lineToWrite = "latitude," + latitude.ToString();
+                            lineToWrite = "latitude," + latitude.ToString(CultureInfo.InvariantCulture);
                             myStream.WriteLine(lineToWrite);
-                            lineToWrite = "longitudeSpan," + longitudeSpan.ToString();
+                            lineToWrite = "longitudeSpan," + longitudeSpan.ToString(CultureInfo.InvariantCulture);
                             myStream.WriteLine(lineToWrite);
-                            lineToWrite = "latitudeSpan," + latitudeSpan.ToString();
+                            lineToWrite = "latitudeSpan," + latitudeSpan.ToString(CultureInfo.InvariantCulture);
                             myStream.WriteLine(lineToWrite);
                             lineToWrite = "xNumber," + xnumber.ToString();
                             myStream.WriteLine(lineToWrite);
@@ -539,7 +538,7 @@ namespace ImageFormer
             {
                 String fileName = textBoxArchiveDirectory.Text.Trim();
                 String file = textBoxElevationDataFilename.Text.Trim() + ".txt" ;
-                if (!String.IsNullOrEmpty(file))
+                if (!String.IsNullOrEmpty(textBoxElevationDataFilename.Text.Trim()))
                 {
                     fileName = Path.Combine(fileName, file);
                     System.IO.StreamWriter myStream = null;
@@ -555,11 +554,11 @@ namespace ImageFormer
                             {
                                 if (j == elevations.Ncols - 1)
                                 {
-                                    data += elevations[i, j].ToString();
+                                    data += elevations[i, j].ToString(CultureInfo.InvariantCulture);
                                 }
                                 else
                                 {
-                                    data = data + elevations[i, j].ToString() + ",";
+                                    data = data + elevations[i, j].ToString(CultureInfo.InvariantCulture) + ",";
                                 }
                             }
                             myStream.WriteLine(data);

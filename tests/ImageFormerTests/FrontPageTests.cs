@@ -86,6 +86,26 @@ namespace ImageFormerTests
                 if (c is TabPage page) ((TabControl)page.Parent).SelectedTab = page;
             Application.DoEvents();
             Assert.True(b.CanSelect, button + " cannot be pressed");
+            return ClosingMessageBoxes(b.PerformClick);
+        }
+
+        /// <summary>The form removes its Image Sharpner and Offline pages at start: their controls
+        /// are reached by their fields and their buttons by their click handlers.</summary>
+        static void SetField(FrontPage page, params string[] nameThenText)
+        {
+            for (int i = 0; i < nameThenText.Length; i += 2) Field<Control>(page, nameThenText[i]).Text = nameThenText[i + 1];
+        }
+
+        static List<string> Click(FrontPage page, string handler) => ClosingMessageBoxes(() =>
+            typeof(FrontPage).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, new object[] { null, EventArgs.Empty }));
+
+        static T Field<T>(FrontPage page, string name) =>
+            (T)typeof(FrontPage).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page);
+
+        /// <summary>Runs the click and returns the texts of the message boxes it showed, closing
+        /// each one.</summary>
+        static List<string> ClosingMessageBoxes(Action click)
+        {
             var texts = new List<string>();
             FieldInfo text = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic)
                 ?.GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
@@ -100,7 +120,7 @@ namespace ImageFormerTests
                     }
                 };
                 timer.Start();
-                b.PerformClick();
+                click();
                 Application.DoEvents();
             }
             return texts;
@@ -233,6 +253,35 @@ namespace ImageFormerTests
             Assert.Equal(new Form[] { page }, NewForms());
         }
 
+        [Fact]
+        public void ElevationData_UnderADecimalCommaCulture_ReadsTheGrid_AndSavesAndReadsItBack()
+        {
+            // The grid file keeps its decimal points; the boxes take decimal commas. Refinement 1
+            // doubles the window to 40 x 32 cells, which gives halves and quarters.
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            FrontPage page = ContourPage("Option1", WriteGrid(oneNoData: false));
+            Set(page, "textBoxLatitudeSpan", "2,5", "comboBoxDataPointRefinement", "1",
+                "textBoxArchiveDirectory", dir, "textBoxElevationDataFilename", "saved");
+            Assert.Empty(Press(page, "buttonContourPlot"));
+            Matrix plotted = Field<Matrix>(page, "z");
+            Assert.Equal(40, plotted.Nrows);
+            Assert.Equal(32, plotted.Ncols);
+            Assert.NotEqual(Math.Floor(plotted[0, 1]), plotted[0, 1]);
+            // The save takes the refinement box as the point count, which must match the rows.
+            Set(page, "comboBoxDataPointRefinement", "40");
+
+            Assert.Equal(new[] { "Data saved to text file." }, Click(page, "buttonSaveElevationData_Click"));
+            Assert.Empty(Click(page, "buttonCreateContoursFromData_Click"));
+
+            // The grid read back is square, 40 x 40, with the saved 32 columns first; its latitudes
+            // run from 45 - 2.5 over twice the span.
+            Assert.Equal(Enumerable.Range(0, 40).Select(k => 42.5 + 0.125 * k), Values(Field<Vector>(page, "yv")));
+            Matrix z = Field<Matrix>(page, "z");
+            for (int i = 0; i < 40; i++)
+                for (int j = 0; j < 40; j++)
+                    Assert.Equal(j < 32 ? plotted[i, j] : 0, z[i, j]);
+        }
+
         // ---- Review Background Image ----
 
         [Fact]
@@ -355,6 +404,35 @@ namespace ImageFormerTests
             Assert.Equal(new[] { source }, Directory.GetFiles(dir));
         }
 
+        // ---- Sharpen ----
+
+        [Fact]
+        public void Sharpen_SmoothsEveryInteriorRow()
+        {
+            // Rows 1 and 3 are light on a darker grey. With tolerances above 255 every interior
+            // pixel takes the mean of its smoothed neighbours on the side already visited, which
+            // brings both rows close to the grey.
+            string source = InDir("stripes.png");
+            using (var b = new Bitmap(8, 5))
+            {
+                for (int x = 0; x < 8; x++)
+                    for (int y = 0; y < 5; y++)
+                        b.SetPixel(x, y, y % 2 == 1 ? Color.FromArgb(200, 200, 200) : Color.FromArgb(100, 100, 100));
+                b.Save(source, ImageFormat.Png);
+            }
+            FrontPage page = Start();
+            SetField(page, "textBoxArchiveDirectory", dir, "textBoxFileToLoad", source, "textBoxSharpenedFile", "sharp",
+                "textBoxRedTolerance", "256", "textBoxGreenTolerance", "256", "textBoxBlueTolerance", "256", "textBoxATolerance", "256");
+
+            Assert.Equal(new[] { "Image sharpening has been done." }, Click(page, "buttonSharpen_Click"));
+
+            // The output is a JPEG, so each interior row is checked only to lie nearer the grey
+            // than the light rows.
+            Bitmap output = Load(InDir("sharp.jpg"));
+            foreach (int y in new[] { 1, 2, 3 })
+                Assert.InRange(output.GetPixel(4, y).G, 50, 150);
+        }
+
         // ---- Create Custom Tile ----
 
         const int TileSize = 6000;
@@ -396,7 +474,7 @@ namespace ImageFormerTests
             Assert.Equal(new[] { "Bespoke File Created." }, Press(page, "buttonCreateCustomTile"));
 
             string[] lines = File.ReadAllLines(InDir("custom.txt"));
-            Assert.Equal(new[] { "ncols 6000", "nrows 6000", "xllcorner 12.5", "yllcorner 40", "cellsize " + Pitch, "NDATA_value -9999" },
+            Assert.Equal(new[] { "ncols 6000", "nrows 6000", "xllcorner 12.5", "yllcorner 40", "cellsize " + Pitch, "NODATA_value -9999" },
                 lines.Take(6));
             Assert.Equal(6 + TileSize, lines.Length);
             foreach (int r in new[] { 0, 1, TileSize - 1 })
