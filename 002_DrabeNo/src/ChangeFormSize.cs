@@ -26,10 +26,14 @@ namespace DrabeNo {
         /// Button pressed to resize form
         /// </summary>
         private void buttonResizeForm_Click(object sender, EventArgs e) {
-            // Width changes before the height text is parsed, so height text that is not a whole
-            // number throws after the new width is already applied.
-            m_graph_form.Width = Convert.ToInt32(textBoxFormWidth.Text);
-            m_graph_form.Height = Convert.ToInt32(textBoxFormHeight.Text);
+            int width, height;
+            if (!int.TryParse(textBoxFormWidth.Text, out width) || !int.TryParse(textBoxFormHeight.Text, out height))
+            {
+                MessageBox.Show("The width and height must be whole numbers of pixels.");
+                return;
+            }
+            m_graph_form.Width = width;
+            m_graph_form.Height = height;
             // Invalidate only queues a repaint; Update makes it paint now, before this handler
             // returns.
             m_graph_form.Invalidate();

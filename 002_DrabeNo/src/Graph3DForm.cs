@@ -57,7 +57,9 @@ namespace DrabeNo
         /// </summary>
         public void Clear()
         {
-            // Only repaints. The plot flag and the stored vectors stay as they are.
+            // Drops the plot flag, and the next paint projects again, so no points are left.
+            chart3D1.m_plot = false;
+            chart3D1.m_firstInvocation = true;
             chart3D1.Invalidate();
             chart3D1.Update();
         }
@@ -244,7 +246,13 @@ namespace DrabeNo
         {
             // Each ratio is the growth since the last resize, and every control is scaled by it.
             // For example, a width going from 781 to 1562 gives XRatio 1, so every control's Width
-            // and Left double.
+            // and Left double. The first resize, during InitializeComponent, finds no size stored yet
+            // and scales nothing.
+            if (CW == 0 || CH == 0)
+            {
+                CW = this.Width;
+                CH = this.Height;
+            }
             double XRatio = ((double)(this.Width - CW)) / ((double)CW);  // alter positions proportional to size
             double YRatio = ((double)(this.Height - CH)) / ((double)CH);
 

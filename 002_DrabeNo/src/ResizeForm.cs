@@ -52,6 +52,15 @@ namespace DrabeNo
         // Change the axis limits of the owner and redraw it.
         private void redraw_btn_Click(object sender, EventArgs e)
         {
+            double limit;
+            foreach (TextBox box in new[] { x_min_txt, x_max_txt, y_min_txt, y_max_txt })
+            {
+                if (!double.TryParse(box.Text, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out limit))
+                {
+                    MessageBox.Show("Each limit must be a number, with '.' as the decimal point.");
+                    return;
+                }
+            }
             if (m_graph_form.lineChart.Visible)
             {
                 // Line chart.

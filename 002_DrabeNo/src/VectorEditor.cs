@@ -150,6 +150,9 @@ namespace DrabeNo
 
         private void VectorEditor_Resize(object sender, EventArgs e)
         {
+            // A minimized form is not scaled, so restoring it finds CW and CH unchanged.
+            if (this.WindowState == FormWindowState.Minimized)
+                return;
             // Scales by the change since the last resize, not since the form was opened. For
             // example, a width going from 729 to 875 gives 0.2, so a 236-wide control grows by 47.
             double wFactor = (double)(this.Width - CW) / (double)CW;
@@ -287,20 +290,21 @@ namespace DrabeNo
         }
 
         /// <summary>
-        /// Expects "(re,im)". A missing comma or a null cell throws, and the edit handler catches
-        /// it and restores the row. Parts after the second are ignored.
+        /// Expects "(re,im)", with '.' as the decimal point in every culture. A missing comma or a null
+        /// cell throws, and the edit handler catches it and restores the row. Parts after the second
+        /// are ignored.
         /// </summary>
         private Complex convert_complex_datagridview_element_to_database(int row)
         {
             String row_value = dataGridView1.Rows[row].Cells[0].Value.ToString();
             String[] numbers = row_value.Trim('(',')').Split(',');
-            return new Complex(Convert.ToDouble(numbers[0]),Convert.ToDouble(numbers[1]));
+            return new Complex(Convert.ToDouble(numbers[0], System.Globalization.CultureInfo.InvariantCulture),Convert.ToDouble(numbers[1], System.Globalization.CultureInfo.InvariantCulture));
         }
 
         private String Construct_complex_number_to_display(Complex c)
         {
-            return "(" + Truncate_decimal_places(c.Real).ToString() + "," +
-                    Truncate_decimal_places(c.Imaginary).ToString() + ")";
+            return "(" + Truncate_decimal_places(c.Real).ToString(System.Globalization.CultureInfo.InvariantCulture) + "," +
+                    Truncate_decimal_places(c.Imaginary).ToString(System.Globalization.CultureInfo.InvariantCulture) + ")";
         }
 
         /// <summary>
@@ -379,19 +383,26 @@ namespace DrabeNo
                 cols_to_fill = 1;
             }
 
-            for (int row = 0; row < length; row++)
+            try
             {
-                for (int column = 0; column < cols_to_fill; column++)
+                for (int row = 0; row < length; row++)
                 {
-                    if (complexData)
+                    for (int column = 0; column < cols_to_fill; column++)
                     {
-                        dataGridView1.Rows[row].Cells[column].Value = Construct_complex_number_to_display(complexDB[row]);
-                    }
-                    else
-                    {
-                        dataGridView1.Rows[row].Cells[column].Value = Truncate_decimal_places(DB[row]);
+                        if (complexData)
+                        {
+                            dataGridView1.Rows[row].Cells[column].Value = Construct_complex_number_to_display(complexDB[row]);
+                        }
+                        else
+                        {
+                            dataGridView1.Rows[row].Cells[column].Value = Truncate_decimal_places(DB[row]);
+                        }
                     }
                 }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
             }
             formatChange = false;
             chart1.Series.Clear();

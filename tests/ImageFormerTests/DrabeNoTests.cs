@@ -1,4 +1,5 @@
 using System.Diagnostics;
+using System.Globalization;
 using System.Reflection;
 using System.Windows.Forms.DataVisualization.Charting;
 using DrabeNo;
@@ -238,10 +239,51 @@ namespace ImageFormerTests
             finally { g.Dispose(); }
         }
 
+        [Theory]
+        [InlineData("Resize Form")]
+        [InlineData("Change Axes")]
+        public void Graph_DialogsRefuseAnEmptyBox_ChangeNothingAndSaySo(string menu)
+        {
+            var g = new Graph();
+            try
+            {
+                g.Plot(V(1, 2, 3, 4), V(-2, 5, 0, 3));
+                GraphForm form = Last<GraphForm>();
+                Axis y = form.lineChart.ChartAreas[0].AxisY;
+                int width = form.Width;
+                double yMax = y.Maximum;
+                Form dialog;
+                using (var closer = new MessageBoxCloser())
+                {
+                    if (menu == "Resize Form")
+                    {
+                        Field<ToolStripMenuItem>(form, "resizeFormToolStripMenuItem").PerformClick();
+                        dialog = Last<ChangeFormSize>();
+                        Field<TextBox>(dialog, "textBoxFormWidth").Text = (width + 100).ToString();
+                        Press(dialog, "buttonResizeForm"); // the height box is still empty
+                    }
+                    else
+                    {
+                        Field<ToolStripMenuItem>(form, "resizeToolStripMenuItem").PerformClick();
+                        dialog = Last<ResizeForm>();
+                        Field<TextBox>(dialog, "x_min_txt").Text = "2";
+                        Field<TextBox>(dialog, "y_max_txt").Text = "";
+                        Press(dialog, "redraw_btn");
+                    }
+                    Assert.Equal(1, closer.Closed);
+                }
+                dialog.Close();
+                Assert.Equal(width, form.Width);
+                Assert.Equal(1, form.lineChart.ChartAreas[0].AxisX.Minimum);
+                Assert.Equal(yMax, y.Maximum);
+            }
+            finally { g.Dispose(); }
+        }
+
         // ---- Graph3D, GraphExport ----
 
         [Fact]
-        public void Graph3D_Plot_DrawsThePoints()
+        public void Graph3D_Plot_DrawsThePoints_AndClsClearsThem()
         {
             var g = new Graph3D();
             try
@@ -249,8 +291,12 @@ namespace ImageFormerTests
                 double[] x = Enumerable.Range(0, 30).Select(i => i * 0.1).ToArray();
                 g.Plot(V(x), V(x.Select(Math.Sin).ToArray()), V(x.Select(d => d * d).ToArray()), Color.Red);
                 Chart3D chart = Descendants(Last<Graph3DForm>()).OfType<Chart3D>().Single();
+                Func<Color, bool> red = c => c.R > 200 && c.G < 80 && c.B < 80;
                 using (Bitmap b = Render(chart))
-                    Assert.True(Count(b, c => c.R > 200 && c.G < 80 && c.B < 80) > 100, "no points drawn");
+                    Assert.True(Count(b, red) > 100, "no points drawn");
+                g.Cls();
+                using (Bitmap b = Render(chart))
+                    Assert.Equal(0, Count(b, red));
             }
             finally { g.Dispose(); }
         }
@@ -507,22 +553,55 @@ namespace ImageFormerTests
             finally { editor.Close(); }
         }
 
-        [Fact]
-        public void VectorEditor_RefusesANonNumber_KeepsTheValueAndSaysSo()
+        [Theory]
+        [InlineData("number")]
+        [InlineData("complex number, decimal comma culture")]
+        [InlineData("decimal places")]
+        public void VectorEditor_RefusesANonNumber_KeepsTheValueAndSaysSo(string refused)
         {
-            var editor = new VectorEditor(V(1.5, 2.5));
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            bool complex = refused.StartsWith("complex");
+            if (complex) CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            var data = new ComplexVector(2);
+            data[0] = new Complex(1, 2);
+            data[1] = new Complex(-3, 0.5);
+            var editor = complex ? new VectorEditor(data) : new VectorEditor(V(1.5, 2.5));
             editor.Show();
             try
             {
                 using (var closer = new MessageBoxCloser())
                 {
-                    Edit(editor, 0, "abc");
+                    if (refused == "decimal places")
+                    {
+                        Field<TextBox>(editor, "txtDecimalPlaces").Text = "-1";
+                        Press(editor, "btnRedraw");
+                    }
+                    else
+                        Edit(editor, complex ? 1 : 0, "abc");
                     Assert.Equal(1, closer.Closed);
                 }
-                Assert.Equal(1.5, editor.Database_value(0));
-                Assert.Equal(1.5, Convert.ToDouble(Field<DataGridView>(editor, "dataGridView1").Rows[0].Cells[0].Value));
+                object cell = Field<DataGridView>(editor, "dataGridView1").Rows[complex ? 1 : 0].Cells[0].Value;
+                if (complex)
+                {
+                    Assert.Equal((-3, 0.5), (editor.Complex_database_value(1).Real, editor.Complex_database_value(1).Imaginary));
+                    Assert.Equal("(-3,0.5)", cell);
+                }
+                else
+                {
+                    Assert.Equal(1.5, editor.Database_value(0));
+                    Assert.Equal(1.5, Convert.ToDouble(cell));
+                }
+                if (refused == "decimal places")
+                {
+                    Edit(editor, 0, "42"); // later edits are heard again
+                    Assert.Equal(42, editor.Database_value(0));
+                }
             }
-            finally { editor.Close(); }
+            finally
+            {
+                editor.Close();
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         // ---- Vector and Matrix members the jobs rest on ----
