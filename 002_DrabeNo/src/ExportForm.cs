@@ -194,7 +194,7 @@ namespace DrabeNo
             }
             else
                 Text_string = d.ToString("N", numberFormatInfo);
-            return Convert.ToDouble(Text_string, CultureInfo.CurrentCulture);
+            return Convert.ToDouble(Text_string, numberFormatInfo);
         }
         /// <summary>
         /// Convert the exponent used for scaling to a string. This is set up for
@@ -616,7 +616,7 @@ namespace DrabeNo
                             corner[1] = yValue + yValue_help;
                             // Each sub-cell takes a single colour, from the value at its lowest-x,
                             // lowest-y corner (corner), not from an average over its area.
-                            double temp_value = Calculate_square_interpolated_value(corner, z[i, j], z[i, j + 1], z[i + 1, j + 1], z[i + 1, j], P0, P1, P2, P3);
+                            double temp_value = Calculate_square_interpolated_value(corner, z[i, j], z[i + 1, j], z[i + 1, j + 1], z[i, j + 1], P0, P1, P2, P3);
                             int colour_level = 0;
                             // A value above every level takes the top colour Nc − 1. Example: with
                             // levels 2, 4, 6, 8, the value 1 gives index 0, 5 gives 2 and 9 gives
@@ -967,10 +967,10 @@ double minX, double maxX, double minY, double maxY, double minZ, double maxZ)
                         // what is the next i,j on the square?
                         int iadj = 0, jadj = 0;
                         int sadj = 0;
-                        AdjacentSquareIndices(isquare2[s], jsquare2[s], s, out iadj, out jadj, out sadj);
+                        AdjacentSquareIndices(starti, startj, s, out iadj, out jadj, out sadj);
                         // check if this adjacent square exists and has not been visited if it has not, 
                         // calculate start.
-                        if ((iadj) > 0 && iadj < (rows - 1) && jadj > 0 && jadj < (cols - 1))
+                        if ((iadj) >= 0 && iadj < (rows - 1) && jadj >= 0 && jadj < (cols - 1))
                         {
                             if (square_visited[c, iadj, jadj] == 1)
                             {

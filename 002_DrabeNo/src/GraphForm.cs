@@ -58,6 +58,10 @@ public partial class GraphForm : Form
         // Each child grows by the relative change since the last resize. Widening from 600 to 660
         // gives xratio 0.1, so a 300-pixel-wide control gains 30 pixels and one at Left 100 moves
         // to 110. Results are truncated to whole pixels.
+        // A minimized form, or one whose size is unchanged, keeps its base, so restoring it
+        // scales nothing.
+        if (WindowState == FormWindowState.Minimized || (Width == CW && Height == CH))
+            return;
         double xratio = (double)(Width - CW) / CW;
         double yratio = (double)(Height - CH) / CH;
 
@@ -257,8 +261,8 @@ public partial class GraphForm : Form
         if (yMax > m_ylims[1])
             m_ylims[1] = yMax;
         SetChartProperties(true);
-        SetSeriesProperties(series, colour, style, weight);
         series.ChartType = SeriesChartType.Line;
+        SetSeriesProperties(series, colour, style, weight);
         matrix_chart.Series.Add(series);
         matrix_chart.Series[matrix_chart.Series.Count - 1].IsVisibleInLegend = false;
     }

@@ -1,4 +1,5 @@
 using System.Diagnostics;
+using System.Globalization;
 using System.Reflection;
 using System.Windows.Forms.DataVisualization.Charting;
 using DrabeNo;
@@ -118,6 +119,9 @@ namespace ImageFormerTests
                 Assert.Equal(4, x.Maximum, 9);
                 Assert.Equal(-2, y.Minimum);
                 Assert.Equal(5, y.Maximum, 9);
+                // A styled vector keeps the point style it asks for.
+                g.Plot(V(0, 1, 2), "Red", "Point", 4);
+                Assert.Equal(SeriesChartType.Point, chart.Series.Last().ChartType);
             }
             finally { g.Dispose(); }
         }
@@ -267,6 +271,58 @@ namespace ImageFormerTests
                 Assert.True(Count(map, Coloured) > 200, "no contour lines drawn");
             }
             finally { form.Close(); }
+        }
+
+        [Fact]
+        public void GraphExport_Plot_ColoursTheMapByHeight()
+        {
+            var heights = new Matrix(2, 2); // rising with x only
+            heights[0, 1] = heights[1, 1] = 10;
+            var export = new GraphExport(heights, V(0, 1), V(0, 1), 3);
+            ExportForm form = Last<ExportForm>();
+            try
+            {
+                export.Fill(true, false, 4);
+                export.Plot();
+                var map = (Bitmap)form.ContourMapPictureBox.Image;
+                int w = map.Width, h = map.Height;
+                Assert.NotEqual(map.GetPixel(w / 8, h * 3 / 8), map.GetPixel(w * 7 / 8, h * 3 / 8));
+                Assert.Equal(map.GetPixel(w * 3 / 8, h / 8), map.GetPixel(w * 3 / 8, h * 7 / 8));
+            }
+            finally { form.Close(); }
+        }
+
+        /// <summary>A vertical contour, x = level, traced from the bottom row in one line to the top.</summary>
+        [Theory]
+        [InlineData(4, 3, 0.5)] // through column 0, on the grid's edge
+        [InlineData(5, 4, 1.5)] // through column 1, off the edges
+        public void GraphExport_ContourTracer_FollowsAContourThroughEveryCell(int rows, int cols, double level)
+        {
+            var heights = new Matrix(rows, cols);
+            for (int i = 0; i < rows; i++)
+                for (int j = 0; j < cols; j++)
+                    heights[i, j] = j;
+            var visited = new int[1, rows - 1, cols - 1];
+            object[] start = { heights, visited, 0, level, 0, 0, 0 };
+            Assert.True((bool)typeof(ExportForm).GetMethod("FindContourStart", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, start));
+            var line = new Series();
+            typeof(ExportForm).GetMethod("ConstructContour", BindingFlags.NonPublic | BindingFlags.Static)
+                .Invoke(null, new object[] { line, Range(cols, 1), Range(rows, 1), heights, visited, level, 0, start[4], start[5], start[6] });
+            Assert.Equal(Enumerable.Range(0, rows).Select(i => (level, (double)i)), line.Points.Select(p => (p.XValue, p.YValues[0])));
+        }
+
+        [Fact]
+        public void GraphExport_ColourBarLabels_KeepTheirValueUnderADecimalComma()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                // 12500 with exponent 4 is labelled 12.5 beside "*E3".
+                var label = typeof(ExportForm).GetMethod("Truncate_decimal_places2", BindingFlags.NonPublic | BindingFlags.Static);
+                Assert.Equal(12.5, label.Invoke(null, new object[] { 12500.0, 4 }));
+            }
+            finally { Thread.CurrentThread.CurrentCulture = culture; }
         }
 
         // ---- Video ----
