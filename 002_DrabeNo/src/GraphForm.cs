@@ -937,12 +937,12 @@ public partial class GraphForm : Form
                             int iadjacent = 0;
                             int jadjacent = 0;
                             int sadjacent = 0;
-                            AdjacentSquareIndices(isquare2[k], jsquare2[k], k, ref iadjacent, ref jadjacent,
+                            AdjacentSquareIndices(iseries, jseries, k, ref iadjacent, ref jadjacent,
                                 ref sadjacent);
-                            // A neighbour counts as interior only when both its indices lie
-                            // strictly between 0 and the last row or column. Any other neighbour
-                            // is classed as boundary and ends the trace after its exit point.
-                            if (iadjacent > 0 && iadjacent < Nrows - 1 && jadjacent > 0 && jadjacent < Ncols - 1)
+                            // A neighbour counts as interior when it is a cell of the grid, rows 0
+                            // to Nrows - 2 and columns 0 to Ncols - 2. Any other neighbour is
+                            // classed as boundary and ends the trace after its exit point.
+                            if (iadjacent >= 0 && iadjacent < Nrows - 1 && jadjacent >= 0 && jadjacent < Ncols - 1)
                             {
                                 if (square_visited[Ncontour, iadjacent, jadjacent] == 1)
                                 {
