@@ -110,10 +110,11 @@ namespace DrabeNo
 
             m_timeToPlay = t;
             // The window length is counted in samples, taken from the last time value capped at
-            // 20. Example: a last time of 7.6 gives a window of 8.
+            // 20 and at least 1. Example: a last time of 7.6 gives a window of 8, one of 0.3 a
+            // window of 1.
             if (t[t.Dim-1] < 20)
             {
-                m_iWindowLength = Convert.ToInt32(t[t.Dim - 1]);
+                m_iWindowLength = Math.Max(1, Convert.ToInt32(t[t.Dim - 1]));
             }
             else
             {
@@ -122,7 +123,8 @@ namespace DrabeNo
             
             btnPlay.Enabled = false;
             // Runs synchronously and returns only when playback ends or is stopped. It starts from
-            // the current m_iloop, which this method does not reset.
+            // the current m_iloop, which this method does not reset, or from the first frame once
+            // a playback ran to its end.
             Perform_playback(m_vectorsToPlay, t);
         }
 
@@ -139,7 +141,7 @@ namespace DrabeNo
             m_timeToPlay = t;
             if (t[t.Dim - 1] < 20)
             {
-                m_iWindowLength = Convert.ToInt32(t[t.Dim - 1]);
+                m_iWindowLength = Math.Max(1, Convert.ToInt32(t[t.Dim - 1]));
             }
             else
             {
@@ -460,7 +462,11 @@ namespace DrabeNo
 
             // Drawn straight onto the chart surface and not kept by the chart, so any chart
             // repaint paints over it.
-            videoChart.CreateGraphics().DrawImage(bmp, 0, 0);
+            using (Graphics g = videoChart.CreateGraphics())
+            {
+                g.DrawImage(bmp, 0, 0);
+            }
+            bmp.Dispose();
             videoChart.Update();
             Application.DoEvents();
         }
@@ -472,8 +478,9 @@ namespace DrabeNo
         public void AddRealTimeSeries2(int index, Vector x, Vector y)
         {
             
-            // The first call after start or unload creates the buffers and starts the clock.
-            // VideoForm_Unload clears m_realtimestarted, so the next call begins afresh.
+            // The first call after start or unload creates the buffers, drops a stop left from
+            // before and starts the clock. VideoForm_Unload clears m_realtimestarted, so the next
+            // call begins afresh.
             if (!m_realtimestarted)
             {
                 
@@ -484,6 +491,7 @@ namespace DrabeNo
                 m_readIndex = 0;
                 m_writeIndex = 0;
                 m_indexOfCurrentSeriesStart = 0;
+                m_stop = false;
                 m_timer = new Stopwatch();
                 m_timer.Start();
                 
@@ -528,21 +536,22 @@ namespace DrabeNo
                 }
                 // When the reader has fallen more than two entries behind, it sleeps for the
                 // recorded gap between this entry and the previous one. This replays the original
-                // arrival spacing instead of drawing the backlog at once.
-                if (m_readIndex < m_writeIndex-2)
+                // arrival spacing instead of drawing the backlog at once. The first entry has no
+                // previous one.
+                if (m_readIndex > 0 && m_readIndex < m_writeIndex-2)
                 {
                     System.Threading.Thread.Sleep((int) (m_timestamps[m_readIndex] - m_timestamps[m_readIndex-1]));
                 }
-                videoChart.Series.Add(m_realTimeSeries[m_realTimeSeriesIndices[m_readIndex]]);
-                m_realTimeSeries[m_realTimeSeriesIndices[m_readIndex]].ChartType = SeriesChartType.FastLine;
-                m_realTimeSeries[m_realTimeSeriesIndices[m_readIndex]].IsVisibleInLegend = true;
+                videoChart.Series.Add(m_realTimeSeries[m_readIndex]);
+                m_realTimeSeries[m_readIndex].ChartType = SeriesChartType.FastLine;
+                m_realTimeSeries[m_readIndex].IsVisibleInLegend = true;
                 double ymaxsofar = -10E11;
                 double yminsofar = 10E11;
                 double xminsofar = 10E11;
                 double xmaxsofar = -10E11;
-                // Limits cover the entries from the frame start up to, but not including, the
-                // current read position.
-                for (int i=m_indexOfCurrentSeriesStart;i<m_readIndex; i++)
+                // Limits cover the entries from the frame start up to and including the current
+                // read position.
+                for (int i=m_indexOfCurrentSeriesStart;i<=m_readIndex; i++)
                 {
                     for (int j=0;j<m_realTimeSeries[i].Points.Count;j++)
                     {
@@ -593,10 +602,12 @@ namespace DrabeNo
             // Live points always use a rolling window of 20 samples.
             m_iWindowLength = 20;
 
+            // The first point starts the stream, so a stop left from before is dropped.
             if (m_realTimeSeries == null)
             {
                 m_realTimeSeries = new List<Series>();
                 videoChart.Series.Clear();
+                m_stop = false;
             }
             // A new index creates its series and hides the playback controls, which have no
             // meaning for live points.
@@ -636,8 +647,7 @@ namespace DrabeNo
                 {
                     m_realTimeSeries[index].Points.Add(dp);
 
-                    // From the window length on, each added point drops the oldest one, and the
-                    // limit scan covers the first m_iend points.
+                    // From the window length on, each added point drops the oldest one.
                     if (m_iloop >= m_iWindowLength)
                     {
                         m_iend = m_iWindowLength - 1;
@@ -659,7 +669,8 @@ namespace DrabeNo
 
                     for (int i = 0; i < m_realTimeSeries.Count; i++)
                     {
-                        for (int j = m_istart; j < m_iend; j++)
+                        // Every point each series holds is scanned, the newest included.
+                        for (int j = m_istart; j < m_realTimeSeries[i].Points.Count; j++)
                         {
                             if (m_realTimeSeries[i].Points[j].YValues[0] > ymaxsofar)
                             {
@@ -718,6 +729,11 @@ namespace DrabeNo
                 }
             }
 
+            // A playback that ran to its end left m_iloop at t.Dim, so the next one starts over.
+            if (m_iloop >= t.Dim)
+            {
+                m_iloop = 0;
+            }
             do
             {
                 // The body runs when not paused, or when a step was requested while paused. So
@@ -839,6 +855,10 @@ namespace DrabeNo
 
             
             int loopcount = 0;
+            if (m_iloop >= t.Dim)
+            {
+                m_iloop = 0;
+            }
             
             do
             {
@@ -879,7 +899,11 @@ namespace DrabeNo
                         bmp.UnlockBits(bmpdata);
                         
                         
-                        videoChart.CreateGraphics().DrawImage(bmp, 0, 0);
+                        using (Graphics g = videoChart.CreateGraphics())
+                        {
+                            g.DrawImage(bmp, 0, 0);
+                        }
+                        bmp.Dispose();
                         loopcount++;
 
                         videoChart.Update();
@@ -1173,9 +1197,10 @@ namespace DrabeNo
             else
             {
                 videoChart.ChartAreas[0].AxisX.Minimum = m_xlims[0];
-                // A tiny amount is added so Maximum stays above Minimum when all values are equal,
-                // e.g. every y = 3 gives an axis of 3 to 3.000000000001.
-                videoChart.ChartAreas[0].AxisX.Maximum = m_xlims[1] + 0.000000000001;
+                // A tiny amount (1e-12, or 1e-12 of the value where that is larger) is added so
+                // Maximum stays above Minimum when all values are equal, e.g. every x = 0.5 gives
+                // an axis of 0.5 to 0.500000000001 and every x = 5000 one of 5000 to 5000.000000005.
+                videoChart.ChartAreas[0].AxisX.Maximum = m_xlims[1] + 0.000000000001 * Math.Max(1, Math.Abs(m_xlims[1]));
                 videoChart.ChartAreas[0].AxisX.LabelStyle.Format = DetermineLabelAxisFormat(m_xlims[0], m_xlims[1]);
             }
             if (m_ylimsprovided)
@@ -1185,7 +1210,7 @@ namespace DrabeNo
             else
             {
                 videoChart.ChartAreas[0].AxisY.Minimum = m_ylims[0];
-                videoChart.ChartAreas[0].AxisY.Maximum = m_ylims[1] + 0.000000000001;
+                videoChart.ChartAreas[0].AxisY.Maximum = m_ylims[1] + 0.000000000001 * Math.Max(1, Math.Abs(m_ylims[1]));
                 videoChart.ChartAreas[0].AxisY.LabelStyle.Format = DetermineLabelAxisFormat(m_ylims[0], m_ylims[1]);
             }
 
@@ -1247,7 +1272,8 @@ namespace DrabeNo
         {
             if (!m_stop)
             {
-                // The flag is cleared by the playback loop when it notices it.
+                // The flag is cleared by the playback loop when it notices it, or by the next Play
+                // or live stream.
                 m_stop = true;
             }
             btnPlay.Enabled = true;
@@ -1256,8 +1282,14 @@ namespace DrabeNo
         /// Begin playback of the stored vectors
         void btnPlay_Click(object sender, EventArgs e)
         {
+            // Before a vector series is loaded there is nothing to play.
+            if (m_vectorsToPlay.Count == 0)
+            {
+                return;
+            }
             btnPlay.Enabled = false;
-            // Only the vector pool is replayed.
+            // Only the vector pool is replayed. A stop pressed while no playback ran is dropped.
+            m_stop = false;
             Perform_playback(m_vectorsToPlay, m_timeToPlay);
         }
 
@@ -1290,6 +1322,10 @@ namespace DrabeNo
         /// Step forward one frame
         void btnFastForward_Click(object sender, EventArgs e)
         {
+            if (m_timeToPlay == null)
+            {
+                return;
+            }
             // Clamped at the last frame. The loop redraws it without advancing.
             if (++m_iloop > m_timeToPlay.Dim - 1)
             {
@@ -1302,6 +1338,10 @@ namespace DrabeNo
         /// Fast forward to last playback
         void btnToEnd_Click(object sender, EventArgs e)
         {
+            if (m_timeToPlay == null)
+            {
+                return;
+            }
             // pay attention to order ...
             m_iloop = m_timeToPlay.Dim - 1;
             m_istart = m_iloop;

@@ -376,9 +376,15 @@ namespace ImageFormerTests
             }
         }
 
+        /// <summary>
+        /// Also the mended faults: the buffered live series drew the first frame's line in place
+        /// of the current one, and the axes of a live series or point plot left out the newest
+        /// data.
+        /// </summary>
         [Theory]
         [InlineData("point")]
         [InlineData("series")]
+        [InlineData("series2")]
         [InlineData("matrix")]
         public void Video_LivePlots_ShowWhatTheCallerFeedsFrameByFrame(string plot)
         {
@@ -392,6 +398,7 @@ namespace ImageFormerTests
                     {
                         case "point": video.AddRealTimePoint(0, 10 * k, k); break;
                         case "series": video.AddRealTimeSeries(0, V(0, 1, 2), V(k, k + 1, -k)); break;
+                        case "series2": video.AddRealTimeSeries2(0, V(0, 1, 2), V(k, k + 1, -k)); break;
                         case "matrix":
                             var frame = new Matrix(50, 50); // black but for a white block that moves right
                             for (int i = 40; i < 50; i++)
@@ -415,7 +422,74 @@ namespace ImageFormerTests
                     Series s = chart.Series.Single();
                     // Points accumulate one a frame; a series frame replaces the previous one.
                     Assert.Equal(plot == "point" ? new[] { 0.0, 10, 20 } : new[] { 2.0, 3, -2 }, s.Points.Select(p => p.YValues[0]));
+                    // The axes span the points shown, the newest included.
+                    Axis x = chart.ChartAreas[0].AxisX, y = chart.ChartAreas[0].AxisY;
+                    Assert.Equal((0.0, 2.0), (x.Minimum, Math.Round(x.Maximum, 9)));
+                    Assert.Equal((s.Points.Min(p => p.YValues[0]), s.Points.Max(p => p.YValues[0])), (y.Minimum, Math.Round(y.Maximum, 9)));
                 }
+            }
+            finally { video.Dispose(); }
+        }
+
+        /// <summary>
+        /// The mended faults: Play, >> or >| before a load threw; a time vector ending below half
+        /// a second gave a window of no samples, so nothing was shown; a replay after one that ran
+        /// to its end started past the last frame and threw, and Play after [] replayed nothing.
+        /// </summary>
+        [Theory]
+        [InlineData("buttons before a load")]
+        [InlineData("time ending below 0.5 s")]
+        [InlineData("load again after the end")]
+        [InlineData("stop and play after the end")]
+        public void Video_ReplayFromAnyStart_EndsOnTheLastFrame(string start)
+        {
+            var video = new Video();
+            try
+            {
+                Vector t = Range(3, start == "time ending below 0.5 s" ? 0.1 : 0.3);
+                VideoForm form = Last<VideoForm>();
+                if (start == "buttons before a load")
+                    foreach (string button in new[] { "btnPlay", "btnFastForward", "btnToEnd" })
+                        Press(form, button);
+                video.AddSeries(V(1, 2, 3));
+                video.PlayVideo(t);
+                if (start == "load again after the end")
+                    video.PlayVideo(t);
+                if (start == "stop and play after the end")
+                {
+                    Press(form, "btnStop");
+                    Press(form, "btnPlay");
+                }
+                Chart chart = Field<Chart>(form, "videoChart");
+                Assert.NotEmpty(chart.Series);
+                Assert.All(chart.Series, s => Assert.Equal((t[2], 3.0), (s.Points.Last().XValue, s.Points.Last().YValues[0])));
+            }
+            finally { video.Dispose(); }
+        }
+
+        /// <summary>
+        /// The mended faults: a [] pressed before a live stream kept it from ever being drawn, and
+        /// a pause before the first buffered entry made the resume read a time stamp before it.
+        /// </summary>
+        [Theory]
+        [InlineData("point", "btnStop")]
+        [InlineData("series2", "btnStop")]
+        [InlineData("series2", "btnPause")]
+        public void Video_LiveStreamAfterStopOrPause_IsDrawn(string plot, string button)
+        {
+            var video = new Video();
+            try
+            {
+                VideoForm form = Last<VideoForm>();
+                Press(form, button);
+                for (int k = 0; k < 4; k++)
+                {
+                    if (k == 3 && button == "btnPause")
+                        Press(form, "btnPause"); // resumes with three entries stored
+                    if (plot == "point") video.AddRealTimePoint(0, k, k);
+                    else video.AddRealTimeSeries2(0, V(0, 1), V(k, k));
+                }
+                Assert.NotEmpty(Field<Chart>(form, "videoChart").Series.Single().Points);
             }
             finally { video.Dispose(); }
         }
